@@ -1,0 +1,14 @@
+using System;
+
+namespace PassportMU.Domain
+{
+    /// <summary>
+    /// Объект инфраструктуры (на территории организации, вне функциональной инфраструктуры)
+    /// </summary>
+    [Serializable]
+    public class DObjInfrastructure
+    {
+        public decimal ID { get; set; }
+        public string Name { get; set; }
+    }
+}

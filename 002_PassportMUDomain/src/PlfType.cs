@@ -1,0 +1,14 @@
+using System;
+
+namespace PassportMU.Domain
+{
+    /// <summary>
+    /// Reference list entry, identified by a decimal ID and a name.
+    /// </summary>
+    [Serializable]
+    public class PlfType
+    {
+        public decimal ID { get; set; }
+        public string Name { get; set; }
+    }
+}

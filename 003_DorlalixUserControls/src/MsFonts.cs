@@ -1,0 +1,59 @@
+namespace Dorlalix.UserControls
+{
+    using System;
+    using System.Drawing;
+    using System.Drawing.Text;
+    using System.Runtime.InteropServices;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Holds one font family built from an embedded font resource.
+    /// </summary>
+    internal static class MsFonts
+    {
+        private static System.Drawing.FontFamily _familyPTSans;
+
+        [DllImport("gdi32.dll", EntryPoint = "AddFontMemResourceEx")]
+        private static extern IntPtr AddFontMemResourceEx(IntPtr pbFont, uint cbFont, IntPtr pdv, [In] ref uint pcFonts);
+
+        public static System.Drawing.FontFamily familyPTSans
+        {
+            get
+            {
+                return _familyPTSans;
+            }
+        }
+
+        /// <summary>
+        /// Must run before familyPTSans is read. If it fails, the error is shown in a message box
+        /// and familyPTSans stays null.
+        /// </summary>
+        public static void BuidFontFamily()
+        {
+            try
+            {
+                _familyPTSans = BuildFontFamily(Dorlalix.UserControls.Properties.Resources.PTS55F);
+            }
+            catch (Exception e)
+            {
+                System.Windows.Forms.MessageBox.Show(e.ToString());
+            }
+        }
+
+        private static System.Drawing.FontFamily BuildFontFamily(byte[] resName)
+        {
+            byte[] fontdata = resName;
+            int datalen = resName.Length;
+            IntPtr fontmem = Marshal.AllocCoTaskMem(datalen);
+            Marshal.Copy(fontdata, 0, fontmem, datalen);
+            uint cFonts = 0;
+            // Registers the font with GDI as well as loading it into the private collection below.
+            AddFontMemResourceEx(fontmem, (uint)fontdata.Length, IntPtr.Zero, ref cFonts);
+            PrivateFontCollection pfc = new PrivateFontCollection();
+            pfc.AddMemoryFont(fontmem, datalen);
+            Marshal.FreeCoTaskMem(fontmem);
+            // Expects at least one family in the resource and returns the first.
+            return pfc.Families[0];
+        }
+    }
+}
