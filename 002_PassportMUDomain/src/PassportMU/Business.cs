@@ -50,11 +50,11 @@ namespace PassportMU
         }
 
         /// <summary>
-        /// True when projectDate is strictly after date; equal dates give false.
+        /// True when date is strictly after projectDate; equal dates give false.
         /// </summary>
         public static bool LaterThanProjectDate(DateTime date, DateTime projectDate)
         {
-            if (projectDate > date)
+            if (date > projectDate)
             {
                 return true;
             }
