@@ -16,17 +16,16 @@ namespace PassportMU.Domain
         /// <returns></returns>
         public static bool CheckSNILS(string value)
         {
-            //проверка на NNN-NNN-NNN NN
-            string pattern = @"([0-9]){12}";
-            // The pattern is not anchored, so it only requires twelve digits somewhere in the
-            // text.
+            //проверка на NNN-NNN-NNN NN или NNN-NNN-NNN-NN
+            string pattern = @"^[0-9]{3}-[0-9]{3}-[0-9]{3}[ -][0-9]{2}$";
             if (!Regex.IsMatch(value, pattern))
                 return false;
             
             bool flag = true;
 
-            // Expects four dash-separated groups; the fourth group holds the two control digits.
-            string[] snils = value.Split('-');
+            // Four groups split on the dashes and the space; the fourth holds the two control
+            // digits.
+            string[] snils = value.Split('-', ' ');
             int firstSet = Int32.Parse(snils[0]);
             int secondSet = Int32.Parse(snils[1]);
             int thirdSet = Int32.Parse(snils[2]);
