@@ -11,7 +11,7 @@ namespace Dorlalix.UserControls
 		private const int _height = 24;
         private bool _hideBrowseButton;
         private System.ComponentModel.IContainer components;
-        private BrowseButton btn_browse;
+        private LoupeButton btn_browse;
         private usrTextBox txt_text;
 
 		protected override void Dispose(bool disposing)
@@ -31,7 +31,7 @@ namespace Dorlalix.UserControls
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-            this.btn_browse = new Dorlalix.UserControls.BrowseButton(this.components);
+            this.btn_browse = new Dorlalix.UserControls.LoupeButton(this.components);
             this.txt_text = new Dorlalix.UserControls.usrTextBox();
             this.SuspendLayout();
             //
