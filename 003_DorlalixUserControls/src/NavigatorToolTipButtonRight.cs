@@ -156,7 +156,7 @@ namespace Dorlalix.UserControls
 			if (bPressed)
 				return _btnPressed;
 			else
-				return _btnNormal;
+				return _btnHover;
 		}
 
 
@@ -166,12 +166,11 @@ namespace Dorlalix.UserControls
 		/// <param name="bHover"></param>
 		private Image ButtonHover(bool bHover)
 		{
-			// Over the item the image is pressed or normal; off the item the hover image is
-			// returned, so the names do not match what each state shows.
+			// Over the item the image is pressed or hover; off the item it is normal.
 			if (bHover)
 				return ButtonPressed(this.Pressed);
 			else
-				return _btnHover;
+				return _btnNormal;
 		}
 
 		/// <summary>

@@ -120,11 +120,11 @@ namespace Dorlalix.UserControls
 		{
 		    add
 		    {
-		    	usrText.TextChanged += value;
+		    	usrText.TextChanged_ += value;
 		    }
 		    remove
 		    {
-		    	usrText.TextChanged -= value;
+		    	usrText.TextChanged_ -= value;
 		    }
 		}
 		

@@ -130,12 +130,12 @@ namespace Dorlalix.UserControls {
             remove { usrText.KeyUp_ -= value; }
         }
         public event KeyEventHandler KeyDown_ {
-            add { usrText.KeyDown += value; }
-            remove { usrText.KeyDown -= value; }
+            add { usrText.KeyDown_ += value; }
+            remove { usrText.KeyDown_ -= value; }
         }
         public event KeyPressEventHandler KeyPress_ {
-            add { usrText.KeyPress += value; }
-            remove { usrText.KeyPress -= value; }
+            add { usrText.KeyPress_ += value; }
+            remove { usrText.KeyPress_ -= value; }
         }
         public usrNumericUpDown() {
             _nud = new System.Windows.Forms.NumericUpDown();
