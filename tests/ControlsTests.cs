@@ -263,5 +263,243 @@ namespace Tests
             Assert.Equal("10", footer.Text);
             Assert.Null(footer.TextChg);
         }
+
+        private static Point DateCell(MonthCalendar calendar, int day)
+        {
+            DateTime shown = calendar.SelectionStart;
+            for (int y = 0; y < calendar.Height; y += 2)
+                for (int x = 0; x < calendar.Width; x += 2)
+                {
+                    MonthCalendar.HitTestInfo hit = calendar.HitTest(x, y);
+                    if (hit.HitArea == MonthCalendar.HitArea.Date && hit.Time == new DateTime(shown.Year, shown.Month, day))
+                        return new Point(x + 3, y + 3);
+                }
+            throw new InvalidOperationException("no cell for day " + day);
+        }
+
+        [Fact]
+        public void DatePickerTakesADatePickedInItsCalendar()
+        {
+            usrDateTimePicker picker = Show(new usrDateTimePicker());
+            int checks = 0;
+            picker.IsChecked += (s, e) => checks++;
+
+            Click(Child<dateTimePicker>(picker));
+            Assert.True(Field<Popup>(picker, "_popup").Visible);
+            MonthCalendar calendar = Child<MonthCalendar>(Field<usrCalendar>(picker, "clnd"));
+            DateTime shown = calendar.SelectionStart;
+            Point cell = DateCell(calendar, 15);
+            Click(calendar, cell.X, cell.Y);
+
+            Assert.False(Field<Popup>(picker, "_popup").Visible);
+            Assert.Equal(new DateTime(shown.Year, shown.Month, 15), picker.Value);
+            Assert.Equal(new DateTime(shown.Year, shown.Month, 15).ToShortDateString(), picker.Text);
+            Assert.True(picker.Checked);
+            Assert.Equal(1, checks);
+        }
+
+        [Fact]
+        public void DatePickerTakesATypedDateOnEnter()
+        {
+            usrDateTimePicker picker = Show(new usrDateTimePicker());
+
+            Click(picker, 20, 12);
+            Type("31.12.2020");
+            User("key Return");
+
+            Assert.Equal(new DateTime(2020, 12, 31), picker.Value);
+            Assert.True(picker.Checked);
+        }
+
+        [Fact]
+        public void DatePickerKeepsItsDateWhenTheCalendarClosesWithNoPick()
+        {
+            usrDateTimePicker picker = Show(new usrDateTimePicker());
+            picker.Value = new DateTime(2020, 1, 2);
+
+            Click(Child<dateTimePicker>(picker));
+            Click(form, 400, 300);
+
+            Assert.False(Field<Popup>(picker, "_popup").Visible);
+            Assert.Equal(new DateTime(2020, 1, 2), picker.Value);
+        }
+
+        [Fact]
+        public void BrowseTextReportsItsButtonAndCanHideIt()
+        {
+            usrBrowseText browse = Show(new usrBrowseText());
+            int clicks = 0;
+            browse.BrowseButtonClicked += (s, e) => clicks++;
+
+            Click(Child<LoupeButton>(browse));
+            Click(browse, 20, 12);
+            Type("report.xml");
+            browse.HideBrowseButton = true;
+
+            Assert.Equal(1, clicks);
+            Assert.Equal("report.xml", browse.Text);
+            Assert.False(Child<LoupeButton>(browse).Visible);
+        }
+
+        [Fact]
+        public void AccordionOpensOneSectionAndClosesTheOthers()
+        {
+            Panel host = Show(new Panel { Size = new Size(300, 300) });
+            var first = new usrAccordion { TextValue = "Первый", OuterControl = new UserControl() };
+            var second = new usrAccordion { TextValue = "Второй", OuterControl = new UserControl() };
+            host.Controls.Add(second);
+            host.Controls.Add(first);
+            Pump(300);
+
+            Click(first, 120, 15);
+            Assert.True(first.IsAccordionOpen);
+            Assert.True(host.Controls.Contains(first.OuterControl));
+
+            Click(second, 120, 15);
+            Assert.True(second.IsAccordionOpen);
+            Assert.False(first.IsAccordionOpen);
+            Assert.True(host.Controls.Contains(second.OuterControl));
+            Assert.False(host.Controls.Contains(first.OuterControl));
+        }
+
+        [Fact]
+        public void GridDrawsItsHeadersAndGrowsThemForWrappedText()
+        {
+            Grid grid = Show(new Grid { Size = new Size(300, 200), RowHeadersVisible = false });
+            grid.Columns.Add("name", "Наименование структурного подразделения учреждения");
+            grid.Columns.Add("code", "Код");
+            grid.Columns[0].Width = 120;
+            Pump(1000);
+
+            float textHeight;
+            using (Graphics g = grid.CreateGraphics())
+                textHeight = g.MeasureString(grid.Columns[0].HeaderText, grid.ColumnHeadersDefaultCellStyle.Font, 120).Height;
+            Assert.InRange(grid.ColumnHeadersHeight, textHeight + 20, textHeight + 30);
+            Assert.Equal(Color.FromArgb(255, 255, 255), Pixel(grid, 40, 3));
+            Assert.Equal(Color.FromArgb(170, 186, 208), Pixel(grid, 40, grid.GetCellDisplayRectangle(0, -1, false).Bottom - 1));
+        }
+
+        [Fact]
+        public void GridPaintsPersonIcons()
+        {
+            Grid grid = Show(new Grid { Size = new Size(300, 200) });
+            using (var bitmap = new Bitmap(100, 40))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                var bounds = new Rectangle(0, 0, 100, 40);
+                var selected = new DataGridViewCellPaintingEventArgs(grid, g, bounds, bounds, 0, 1, DataGridViewElementStates.Selected,
+                    null, null, "", grid.DefaultCellStyle, new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.All);
+                grid.GridManPaint(selected, "2", 4);
+                Assert.Equal(Color.FromArgb(40, 90, 40), Color.FromArgb(bitmap.GetPixel(12, 6).ToArgb()));
+                grid.DrawMan(selected, "3", 3, 50, 20);
+                Assert.Equal(Color.FromArgb(250, 110, 110), Color.FromArgb(bitmap.GetPixel(52, 22).ToArgb()));
+            }
+        }
+
+        [Fact]
+        public void TabPaintsItsOwnTabs()
+        {
+            Tab tab = Show(new Tab { Size = new Size(300, 200) });
+            tab.TabPages.Add("Первая");
+            tab.TabPages.Add("Вторая");
+            Pump(300);
+
+            Rectangle second = tab.GetTabRect(1);
+            Assert.Equal(Color.FromArgb(170, 186, 208), Pixel(tab, 290, 3));
+            Assert.Equal(Color.FromArgb(230, 240, 250), Pixel(tab, second.X + 4, 3));
+            Color selected = Pixel(tab, tab.GetTabRect(0).X + 4, 3);
+            Assert.InRange(selected.R, 240, 247);
+            Assert.InRange(selected.B, 250, 254);
+        }
+
+        [Fact]
+        public void PictureButtonsPaintEachStateAndClick()
+        {
+            Button[] buttons =
+            {
+                new smallUp(), new smallDown(), new ComboButton(), new ListLeftButton(), new ListRightButton(),
+                new ListAllLeftButton(), new CrossButton(), new LoupeButton(), new dateTimePicker(),
+                new NavigationButtonLeft(), new NavigationButtonRight(), new Bird(),
+            };
+            for (int i = 0; i < buttons.Length; i++)
+                Show(buttons[i], 10 + 30 * i, 10);
+
+            foreach (Button button in buttons)
+            {
+                int clicks = 0;
+                button.Click += (s, e) => clicks++;
+                Assert.Equal(Normal, Pixel(button, 2, 2));
+                MovePointer(button, 3, 3);
+                Assert.Equal(Hover, Pixel(button, 2, 2));
+                User("mousedown 1");
+                Assert.Equal(Pressed, Pixel(button, 2, 2));
+                User("mouseup 1");
+                Assert.Equal(1, clicks);
+                MovePointerAway();
+                button.Enabled = false;
+                Assert.Equal(Disabled, Pixel(button, 2, 2));
+            }
+
+            var bird = (Bird)buttons[11];
+            bird.Enabled = true;
+            bird.isOPENQS = true;
+            Assert.Equal(Color.FromArgb(100, 107, 115), Pixel(bird, 2, 2));
+
+            var strip = Show(new ToolStrip { Dock = DockStyle.None, Size = new Size(100, 30) }, 10, 60);
+            var next = new NavigatorToolTipButtonRight();
+            strip.Items.Add(next);
+            Pump(200);
+            Point at = next.Bounds.Location;
+            Assert.Equal(Normal, Pixel(strip, at.X + 2, at.Y + 2));
+            MovePointer(strip, at.X + 3, at.Y + 3);
+            Assert.Equal(Hover, Pixel(strip, at.X + 2, at.Y + 2));
+            User("mousedown 1");
+            Assert.Equal(Pressed, Pixel(strip, at.X + 2, at.Y + 2));
+            User("mouseup 1");
+            MovePointerAway();
+            next.Enabled = false;
+            Assert.Equal(Disabled, Pixel(strip, at.X + 2, at.Y + 2));
+        }
+
+        private static bool HasCaption(Control button)
+        {
+            using (var bitmap = new Bitmap(button.Width, button.Height))
+            {
+                button.DrawToBitmap(bitmap, new Rectangle(0, 0, button.Width, button.Height));
+                for (int x = 0; x < bitmap.Width; x++)
+                    for (int y = 0; y < bitmap.Height; y++)
+                        if (bitmap.GetPixel(x, y).R < 120)
+                            return true;
+            }
+            return false;
+        }
+
+        [Fact]
+        public void CaptionButtonsDrawCapsMiddleAndCaption()
+        {
+            MenuButton menu = Show(new MenuButton { Text = "Сохранить" });
+            MainMenuButton main = Show(new MainMenuButton { Text = "Паспорт", Width = 90 }, 10, 50);
+            ComboFooterButton footer = Show(new ComboFooterButton { Text = "100", Width = 60 }, 10, 90);
+
+            Assert.Equal(24, menu.Height);
+            Assert.Equal(Normal, Pixel(menu, 1, 2));
+            Assert.Equal(Normal, Pixel(menu, menu.Width / 2, 2));
+            Assert.Equal(Normal, Pixel(menu, menu.Width - 2, 2));
+            Assert.True(HasCaption(menu));
+            Assert.Equal(Color.FromArgb(210, 223, 237), Pixel(main, 2, 2));
+            Assert.True(HasCaption(main));
+            Assert.Equal(Normal, Pixel(footer, 1, 2));
+            Assert.True(HasCaption(footer));
+            var fonts = typeof(ComboFooterButton).Assembly.GetType("Dorlalix.UserControls.MsFonts");
+            Assert.Equal("PT Sans", ((FontFamily)fonts.GetProperty("familyPTSans").GetValue(null)).Name);
+
+            MovePointer(main, 3, 3);
+            Assert.Equal(Hover, Pixel(main, 2, 2));
+            MovePointer(menu, 3, 3);
+            Assert.Equal(Hover, Pixel(menu, 1, 2));
+            menu.Enabled = false;
+            MovePointerAway();
+            Assert.Equal(Disabled, Pixel(menu, 1, 2));
+        }
     }
 }
