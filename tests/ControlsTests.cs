@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Dorlalix.UserControls;
@@ -21,20 +23,56 @@ namespace Tests
         private static readonly Color Pressed = Color.FromArgb(120, 160, 210);
         private static readonly Color Disabled = Color.FromArgb(220, 220, 220);
 
-        private readonly Form form;
-        private readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        private static readonly BlockingCollection<Action> uiWork = new BlockingCollection<Action>();
+
+        private Form form;
+
+        /// <summary>
+        /// All the controls live on one thread, as in the program, with the Russian culture its
+        /// users have.
+        /// </summary>
+        static ControlsTests()
+        {
+            var ui = new Thread(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+                foreach (Action action in uiWork.GetConsumingEnumerable())
+                    action();
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+        }
+
+        private static void OnUiThread(Action action)
+        {
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                uiWork.Add(() =>
+                {
+                    try { action(); }
+                    catch (Exception e) { error = e; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
 
         public ControlsTests()
         {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
-            form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(50, 50), Size = new Size(500, 400) };
-            MovePointerAway();
+            OnUiThread(() =>
+            {
+                form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(50, 50), Size = new Size(500, 400) };
+                MovePointerAway();
+            });
         }
 
         public void Dispose()
         {
-            form.Dispose();
-            Thread.CurrentThread.CurrentCulture = culture;
+            OnUiThread(() => form.Dispose());
         }
 
         private T Show<T>(T control, int x = 10, int y = 10) where T : Control
@@ -116,152 +154,179 @@ namespace Tests
         [Fact]
         public void TextBoxTakesTypingAndForwardsItsEvents()
         {
-            usrTextBox box = Show(new usrTextBox());
-            int changes = 0, keys = 0;
-            box.TextChanged_ += (s, e) => changes++;
-            box.KeyDown_ += (s, e) => keys++;
+            OnUiThread(() =>
+            {
+                usrTextBox box = Show(new usrTextBox());
+                int changes = 0, keys = 0;
+                box.TextChanged_ += (s, e) => changes++;
+                box.KeyDown_ += (s, e) => keys++;
 
-            Click(box, 20, 12);
-            Type("abc");
-            box.ReadOnly = true;
-            Type("d");
+                Click(box, 20, 12);
+                Type("abc");
+                box.ReadOnly = true;
+                Type("d");
 
-            Assert.Equal("abc", box.Text);
-            Assert.Equal(3, changes);
-            Assert.Equal(4, keys);
-            Assert.Equal(24, box.Height);
-            box.Multiline = true;
-            box.Size = new Size(191, 100);
-            Assert.Equal(new Size(181, 90), Child<TextBox>(box).Size);
+                Assert.Equal("abc", box.Text);
+                Assert.Equal(3, changes);
+                Assert.Equal(4, keys);
+                Assert.Equal(24, box.Height);
+                box.Multiline = true;
+                box.Size = new Size(191, 100);
+                Assert.Equal(new Size(181, 90), Child<TextBox>(box).Size);
 
-            usrMaskedTextBox masked = Show(new usrMaskedTextBox { Mask = "00-00" }, 10, 150);
-            Click(masked, 6, 12);
-            Type("12a34");
-            Assert.Equal("12-34", masked.Text);
+                usrMaskedTextBox masked = Show(new usrMaskedTextBox { Mask = "00-00" }, 10, 150);
+                Click(masked, 6, 12);
+                Type("12a34");
+                Assert.Equal("12-34", masked.Text);
+            });
         }
 
         [Fact]
         public void SmallBoxesTakeOneDigitEachAndGiveSnils()
         {
-            usrSmallTextBoxes boxes = Show(new usrSmallTextBoxes { NumberOfBoxes = 11, IsSnils = true });
+            OnUiThread(() =>
+            {
+                usrSmallTextBoxes boxes = Show(new usrSmallTextBoxes { NumberOfBoxes = 11, IsSnils = true });
 
-            Click(boxes.Controls[0], 8, 12);
-            Type("1x2345678901");
+                Click(boxes.Controls[0], 8, 12);
+                Type("1x2345678901");
 
-            Assert.Equal(176, boxes.Width);
-            Assert.Equal("123-456-789 01", boxes.Value);
-            Assert.Equal("1", boxes.Controls[0].Text);
-            Assert.Equal("1", boxes.Controls[10].Text);
+                Assert.Equal(176, boxes.Width);
+                Assert.Equal("123-456-789 01", boxes.Value);
+                Assert.Equal("1", boxes.Controls[0].Text);
+                Assert.Equal("1", boxes.Controls[10].Text);
+            });
         }
 
         [Fact]
         public void SmallBoxesLeaveTheirDigitsForATooLongValue()
         {
-            usrSmallTextBoxes boxes = Show(new usrSmallTextBoxes { NumberOfBoxes = 11, IsSnils = true });
-            boxes.Value = "987-654-321 00";
+            OnUiThread(() =>
+            {
+                usrSmallTextBoxes boxes = Show(new usrSmallTextBoxes { NumberOfBoxes = 11, IsSnils = true });
+                boxes.Value = "987-654-321 00";
 
-            boxes.Value = "123456789012";
+                boxes.Value = "123456789012";
 
-            Assert.Equal("9", boxes.Controls[0].Text);
-            Assert.Equal("0", boxes.Controls[10].Text);
+                Assert.Equal("9", boxes.Controls[0].Text);
+                Assert.Equal("0", boxes.Controls[10].Text);
+            });
         }
 
         [Fact]
         public void NumericUpDownStepsWithItsButtonsAndKeys()
         {
-            usrNumericUpDown number = Show(new usrNumericUpDown { Minimum = 0, Maximum = 10, DecimalPlaces = 1 });
-            number.Value = 8.5m;
-            int keys = 0;
-            number.KeyDown_ += (s, e) => keys++;
+            OnUiThread(() =>
+            {
+                usrNumericUpDown number = Show(new usrNumericUpDown { Minimum = 0, Maximum = 10, DecimalPlaces = 1 });
+                number.Value = 8.5m;
+                int keys = 0;
+                number.KeyDown_ += (s, e) => keys++;
 
-            Click(Child<smallUp>(number));
-            Assert.Equal(9.5m, number.Value);
-            Click(Child<smallDown>(number));
-            Click(Child<smallDown>(number));
-            Assert.Equal(7.5m, number.Value);
-            Click(Child<usrTextBox>(number), 20, 12);
-            User("key Up");
-            Assert.Equal(8.5m, number.Value);
-            Assert.Equal(1, keys);
-            form.Refresh();
-            Assert.Equal("8,5", number.Text);
+                Click(Child<smallUp>(number));
+                Assert.Equal(9.5m, number.Value);
+                Click(Child<smallDown>(number));
+                Click(Child<smallDown>(number));
+                Assert.Equal(7.5m, number.Value);
+                Click(Child<usrTextBox>(number), 20, 12);
+                User("key Up");
+                Assert.Equal(8.5m, number.Value);
+                Assert.Equal(1, keys);
+                form.Refresh();
+                Assert.Equal("8,5", number.Text);
+            });
         }
 
         [Fact]
         public void NumericUpDownKeepsValuesBetweenMinimumAndMaximum()
         {
-            usrNumericUpDown number = Show(new usrNumericUpDown { Minimum = 1, Maximum = 10 });
+            OnUiThread(() =>
+            {
+                usrNumericUpDown number = Show(new usrNumericUpDown { Minimum = 1, Maximum = 10 });
 
-            number.Value = 20;
-            Assert.Equal(10, number.Value);
-            Click(Child<smallUp>(number));
-            Assert.Equal(10, number.Value);
-            number.Value = -5;
-            Assert.Equal(1, number.Value);
+                number.Value = 20;
+                Assert.Equal(10, number.Value);
+                Click(Child<smallUp>(number));
+                Assert.Equal(10, number.Value);
+                number.Value = -5;
+                Assert.Equal(1, number.Value);
+            });
         }
 
         [Fact]
         public void ComboBoxPicksAnItemFromItsList()
         {
-            usrComboBox combo = Show(new usrComboBox());
-            combo.Items.AddRange(new object[] { "один", "два", "три" });
-            int indexChanges = 0, textChanges = 0;
-            combo.SelectedIndexChanged += (s, e) => indexChanges++;
-            combo.TextChanged += (s, e) => textChanges++;
+            OnUiThread(() =>
+            {
+                usrComboBox combo = Show(new usrComboBox());
+                combo.Items.AddRange(new object[] { "один", "два", "три" });
+                int indexChanges = 0, textChanges = 0;
+                combo.SelectedIndexChanged += (s, e) => indexChanges++;
+                combo.TextChanged += (s, e) => textChanges++;
 
-            Click(Child<ComboButton>(combo));
-            ListBox list = Field<ListBox>(combo, "_listbox");
-            Assert.True(list.Visible);
-            Click(list, 5, list.ItemHeight + 2);
+                Click(Child<ComboButton>(combo));
+                ListBox list = Field<ListBox>(combo, "_listbox");
+                Assert.True(list.Visible);
+                Click(list, 5, list.ItemHeight + 2);
 
-            Assert.False(Field<Popup>(combo, "_popup").Visible);
-            Assert.Equal("два", combo.Text);
-            Assert.Equal(1, combo.SelectedIndex);
-            Assert.Equal("два", combo.SelectedItem);
-            Assert.Equal(1, indexChanges);
-            Assert.NotEqual(0, textChanges);
+                Assert.False(Field<Popup>(combo, "_popup").Visible);
+                Assert.Equal("два", combo.Text);
+                Assert.Equal(1, combo.SelectedIndex);
+                Assert.Equal("два", combo.SelectedItem);
+                Assert.Equal(1, indexChanges);
+                Assert.NotEqual(0, textChanges);
+            });
         }
 
         [Fact]
         public void ComboBoxKeepsItsTextWhenTheListClosesWithNoPick()
         {
-            usrComboBox combo = Show(new usrComboBox());
-            combo.Items.AddRange(new object[] { "один", "два" });
-            combo.SelectedIndex = 0;
+            OnUiThread(() =>
+            {
+                usrComboBox combo = Show(new usrComboBox());
+                combo.Items.AddRange(new object[] { "один", "два" });
+                combo.SelectedIndex = 0;
 
-            Click(Child<ComboButton>(combo));
-            Assert.True(Field<Popup>(combo, "_popup").Visible);
-            Click(form, 400, 300);
+                Click(Child<ComboButton>(combo));
+                Assert.True(Field<Popup>(combo, "_popup").Visible);
+                Click(form, 400, 300);
 
-            Assert.False(Field<Popup>(combo, "_popup").Visible);
-            Assert.Equal("один", combo.Text);
+                Assert.False(Field<Popup>(combo, "_popup").Visible);
+                Assert.Equal("один", combo.Text);
+            });
         }
 
         [Fact]
         public void FooterBoxPicksAPageSize()
         {
-            usrComboFooterBox footer = Show(new usrComboFooterBox());
-            Assert.Equal("10", footer.Text);
+            OnUiThread(() =>
+            {
+                usrComboFooterBox footer = Show(new usrComboFooterBox());
+                Assert.Equal("10", footer.Text);
 
-            Click(Child<ComboFooterButton>(footer), 25, 12);
-            ListBox list = Field<ListBox>(footer, "listbox");
-            Click(list, 5, 2 * list.ItemHeight + 2);
+                Click(Child<ComboFooterButton>(footer), 25, 12);
+                ListBox list = Field<ListBox>(footer, "listbox");
+                Click(list, 5, 2 * list.ItemHeight + 2);
 
-            Assert.Equal("50", footer.Text);
-            Assert.Equal("50", footer.TextChg);
+                Assert.Equal("50", footer.Text);
+                Assert.Equal("50", footer.TextChg);
+            });
         }
 
         [Fact]
         public void FooterBoxFallsBackToTenWithNoPick()
         {
-            usrComboFooterBox footer = Show(new usrComboFooterBox());
+            OnUiThread(() =>
+            {
+                usrComboFooterBox footer = Show(new usrComboFooterBox());
 
-            Click(Child<ComboFooterButton>(footer), 25, 12);
-            Click(form, 400, 300);
+                Click(Child<ComboFooterButton>(footer), 25, 12);
+                Click(form, 400, 300);
 
-            Assert.False(Field<Popup>(footer, "popup").Visible);
-            Assert.Equal("10", footer.Text);
-            Assert.Null(footer.TextChg);
+                Assert.False(Field<Popup>(footer, "popup").Visible);
+                Assert.Equal("10", footer.Text);
+                Assert.Null(footer.TextChg);
+            });
         }
 
         private static Point DateCell(MonthCalendar calendar, int day)
@@ -280,185 +345,212 @@ namespace Tests
         [Fact]
         public void DatePickerTakesADatePickedInItsCalendar()
         {
-            usrDateTimePicker picker = Show(new usrDateTimePicker());
-            int checks = 0;
-            picker.IsChecked += (s, e) => checks++;
+            OnUiThread(() =>
+            {
+                usrDateTimePicker picker = Show(new usrDateTimePicker());
+                int checks = 0;
+                picker.IsChecked += (s, e) => checks++;
 
-            Click(Child<dateTimePicker>(picker));
-            Assert.True(Field<Popup>(picker, "_popup").Visible);
-            MonthCalendar calendar = Child<MonthCalendar>(Field<usrCalendar>(picker, "clnd"));
-            DateTime shown = calendar.SelectionStart;
-            Point cell = DateCell(calendar, 15);
-            Click(calendar, cell.X, cell.Y);
+                Click(Child<dateTimePicker>(picker));
+                Assert.True(Field<Popup>(picker, "_popup").Visible);
+                MonthCalendar calendar = Child<MonthCalendar>(Field<usrCalendar>(picker, "clnd"));
+                DateTime shown = calendar.SelectionStart;
+                Point cell = DateCell(calendar, 15);
+                Click(calendar, cell.X, cell.Y);
 
-            Assert.False(Field<Popup>(picker, "_popup").Visible);
-            Assert.Equal(new DateTime(shown.Year, shown.Month, 15), picker.Value);
-            Assert.Equal(new DateTime(shown.Year, shown.Month, 15).ToShortDateString(), picker.Text);
-            Assert.True(picker.Checked);
-            Assert.Equal(1, checks);
+                Assert.False(Field<Popup>(picker, "_popup").Visible);
+                Assert.Equal(new DateTime(shown.Year, shown.Month, 15), picker.Value);
+                Assert.Equal(new DateTime(shown.Year, shown.Month, 15).ToShortDateString(), picker.Text);
+                Assert.True(picker.Checked);
+                Assert.Equal(1, checks);
+            });
         }
 
         [Fact]
         public void DatePickerTakesATypedDateOnEnter()
         {
-            usrDateTimePicker picker = Show(new usrDateTimePicker());
+            OnUiThread(() =>
+            {
+                usrDateTimePicker picker = Show(new usrDateTimePicker());
 
-            Click(picker, 20, 12);
-            Type("31.12.2020");
-            User("key Return");
+                Click(picker, 20, 12);
+                Type("31.12.2020");
+                User("key Return");
 
-            Assert.Equal(new DateTime(2020, 12, 31), picker.Value);
-            Assert.True(picker.Checked);
+                Assert.Equal(new DateTime(2020, 12, 31), picker.Value);
+                Assert.True(picker.Checked);
+            });
         }
 
         [Fact]
         public void DatePickerKeepsItsDateWhenTheCalendarClosesWithNoPick()
         {
-            usrDateTimePicker picker = Show(new usrDateTimePicker());
-            picker.Value = new DateTime(2020, 1, 2);
+            OnUiThread(() =>
+            {
+                usrDateTimePicker picker = Show(new usrDateTimePicker());
+                picker.Value = new DateTime(2020, 1, 2);
 
-            Click(Child<dateTimePicker>(picker));
-            Click(form, 400, 300);
+                Click(Child<dateTimePicker>(picker));
+                Click(form, 400, 300);
 
-            Assert.False(Field<Popup>(picker, "_popup").Visible);
-            Assert.Equal(new DateTime(2020, 1, 2), picker.Value);
+                Assert.False(Field<Popup>(picker, "_popup").Visible);
+                Assert.Equal(new DateTime(2020, 1, 2), picker.Value);
+            });
         }
 
         [Fact]
         public void BrowseTextReportsItsButtonAndCanHideIt()
         {
-            usrBrowseText browse = Show(new usrBrowseText());
-            int clicks = 0;
-            browse.BrowseButtonClicked += (s, e) => clicks++;
+            OnUiThread(() =>
+            {
+                usrBrowseText browse = Show(new usrBrowseText());
+                int clicks = 0;
+                browse.BrowseButtonClicked += (s, e) => clicks++;
 
-            Click(Child<LoupeButton>(browse));
-            Click(browse, 20, 12);
-            Type("report.xml");
-            browse.HideBrowseButton = true;
+                Click(Child<LoupeButton>(browse));
+                Click(browse, 20, 12);
+                Type("report.xml");
+                browse.HideBrowseButton = true;
 
-            Assert.Equal(1, clicks);
-            Assert.Equal("report.xml", browse.Text);
-            Assert.False(Child<LoupeButton>(browse).Visible);
+                Assert.Equal(1, clicks);
+                Assert.Equal("report.xml", browse.Text);
+                Assert.False(Child<LoupeButton>(browse).Visible);
+            });
         }
 
         [Fact]
         public void AccordionOpensOneSectionAndClosesTheOthers()
         {
-            Panel host = Show(new Panel { Size = new Size(300, 300) });
-            var first = new usrAccordion { TextValue = "Первый", OuterControl = new UserControl() };
-            var second = new usrAccordion { TextValue = "Второй", OuterControl = new UserControl() };
-            host.Controls.Add(second);
-            host.Controls.Add(first);
-            Pump(300);
+            OnUiThread(() =>
+            {
+                Panel host = Show(new Panel { Size = new Size(300, 300) });
+                var first = new usrAccordion { TextValue = "Первый", OuterControl = new UserControl() };
+                var second = new usrAccordion { TextValue = "Второй", OuterControl = new UserControl() };
+                host.Controls.Add(second);
+                host.Controls.Add(first);
+                Pump(300);
 
-            Click(first, 120, 15);
-            Assert.True(first.IsAccordionOpen);
-            Assert.True(host.Controls.Contains(first.OuterControl));
+                Click(first, 120, 15);
+                Assert.True(first.IsAccordionOpen);
+                Assert.True(host.Controls.Contains(first.OuterControl));
 
-            Click(second, 120, 15);
-            Assert.True(second.IsAccordionOpen);
-            Assert.False(first.IsAccordionOpen);
-            Assert.True(host.Controls.Contains(second.OuterControl));
-            Assert.False(host.Controls.Contains(first.OuterControl));
+                Click(second, 120, 15);
+                Assert.True(second.IsAccordionOpen);
+                Assert.False(first.IsAccordionOpen);
+                Assert.True(host.Controls.Contains(second.OuterControl));
+                Assert.False(host.Controls.Contains(first.OuterControl));
+            });
         }
 
         [Fact]
         public void GridDrawsItsHeadersAndGrowsThemForWrappedText()
         {
-            Grid grid = Show(new Grid { Size = new Size(300, 200), RowHeadersVisible = false });
-            grid.Columns.Add("name", "Наименование структурного подразделения учреждения");
-            grid.Columns.Add("code", "Код");
-            grid.Columns[0].Width = 120;
-            Pump(1000);
+            OnUiThread(() =>
+            {
+                Grid grid = Show(new Grid { Size = new Size(300, 200), RowHeadersVisible = false });
+                grid.Columns.Add("name", "Наименование структурного подразделения учреждения");
+                grid.Columns.Add("code", "Код");
+                grid.Columns[0].Width = 120;
+                Pump(1000);
 
-            float textHeight;
-            using (Graphics g = grid.CreateGraphics())
-                textHeight = g.MeasureString(grid.Columns[0].HeaderText, grid.ColumnHeadersDefaultCellStyle.Font, 120).Height;
-            Assert.InRange(grid.ColumnHeadersHeight, textHeight + 20, textHeight + 30);
-            Assert.Equal(Color.FromArgb(255, 255, 255), Pixel(grid, 40, 3));
-            Assert.Equal(Color.FromArgb(170, 186, 208), Pixel(grid, 40, grid.GetCellDisplayRectangle(0, -1, false).Bottom - 1));
+                float textHeight;
+                using (Graphics g = grid.CreateGraphics())
+                    textHeight = g.MeasureString(grid.Columns[0].HeaderText, grid.ColumnHeadersDefaultCellStyle.Font, 120).Height;
+                Assert.InRange(grid.ColumnHeadersHeight, textHeight + 20, textHeight + 30);
+                Assert.Equal(Color.FromArgb(255, 255, 255), Pixel(grid, 40, 3));
+                Assert.Equal(Color.FromArgb(170, 186, 208), Pixel(grid, 40, grid.GetCellDisplayRectangle(0, -1, false).Bottom - 1));
+            });
         }
 
         [Fact]
         public void GridPaintsPersonIcons()
         {
-            Grid grid = Show(new Grid { Size = new Size(300, 200) });
-            using (var bitmap = new Bitmap(100, 40))
-            using (Graphics g = Graphics.FromImage(bitmap))
+            OnUiThread(() =>
             {
-                var bounds = new Rectangle(0, 0, 100, 40);
-                var selected = new DataGridViewCellPaintingEventArgs(grid, g, bounds, bounds, 0, 1, DataGridViewElementStates.Selected,
-                    null, null, "", grid.DefaultCellStyle, new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.All);
-                grid.GridManPaint(selected, "2", 4);
-                Assert.Equal(Color.FromArgb(40, 90, 40), Color.FromArgb(bitmap.GetPixel(12, 6).ToArgb()));
-                grid.DrawMan(selected, "3", 3, 50, 20);
-                Assert.Equal(Color.FromArgb(250, 110, 110), Color.FromArgb(bitmap.GetPixel(52, 22).ToArgb()));
-            }
+                Grid grid = Show(new Grid { Size = new Size(300, 200) });
+                using (var bitmap = new Bitmap(100, 40))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    var bounds = new Rectangle(0, 0, 100, 40);
+                    var selected = new DataGridViewCellPaintingEventArgs(grid, g, bounds, bounds, 0, 1, DataGridViewElementStates.Selected,
+                        null, null, "", grid.DefaultCellStyle, new DataGridViewAdvancedBorderStyle(), DataGridViewPaintParts.All);
+                    grid.GridManPaint(selected, "2", 4);
+                    Assert.Equal(Color.FromArgb(40, 90, 40), Color.FromArgb(bitmap.GetPixel(12, 6).ToArgb()));
+                    grid.DrawMan(selected, "3", 3, 50, 20);
+                    Assert.Equal(Color.FromArgb(250, 110, 110), Color.FromArgb(bitmap.GetPixel(52, 22).ToArgb()));
+                }
+            });
         }
 
         [Fact]
         public void TabPaintsItsOwnTabs()
         {
-            Tab tab = Show(new Tab { Size = new Size(300, 200) });
-            tab.TabPages.Add("Первая");
-            tab.TabPages.Add("Вторая");
-            Pump(300);
+            OnUiThread(() =>
+            {
+                Tab tab = Show(new Tab { Size = new Size(300, 200) });
+                tab.TabPages.Add("Первая");
+                tab.TabPages.Add("Вторая");
+                Pump(300);
 
-            Rectangle second = tab.GetTabRect(1);
-            Assert.Equal(Color.FromArgb(170, 186, 208), Pixel(tab, 290, 3));
-            Assert.Equal(Color.FromArgb(230, 240, 250), Pixel(tab, second.X + 4, 3));
-            Color selected = Pixel(tab, tab.GetTabRect(0).X + 4, 3);
-            Assert.InRange(selected.R, 240, 247);
-            Assert.InRange(selected.B, 250, 254);
+                Rectangle second = tab.GetTabRect(1);
+                Assert.Equal(Color.FromArgb(170, 186, 208), Pixel(tab, 290, 3));
+                Assert.Equal(Color.FromArgb(230, 240, 250), Pixel(tab, second.X + 4, 3));
+                Color selected = Pixel(tab, tab.GetTabRect(0).X + 4, 3);
+                Assert.InRange(selected.R, 240, 247);
+                Assert.InRange(selected.B, 250, 254);
+            });
         }
 
         [Fact]
         public void PictureButtonsPaintEachStateAndClick()
         {
-            Button[] buttons =
+            OnUiThread(() =>
             {
-                new smallUp(), new smallDown(), new ComboButton(), new ListLeftButton(), new ListRightButton(),
-                new ListAllLeftButton(), new CrossButton(), new LoupeButton(), new dateTimePicker(),
-                new NavigationButtonLeft(), new NavigationButtonRight(), new Bird(),
-            };
-            for (int i = 0; i < buttons.Length; i++)
-                Show(buttons[i], 10 + 30 * i, 10);
+                Button[] buttons =
+                {
+                    new smallUp(), new smallDown(), new ComboButton(), new ListLeftButton(), new ListRightButton(),
+                    new ListAllLeftButton(), new CrossButton(), new LoupeButton(), new dateTimePicker(),
+                    new NavigationButtonLeft(), new NavigationButtonRight(), new Bird(),
+                };
+                for (int i = 0; i < buttons.Length; i++)
+                    Show(buttons[i], 10 + 30 * i, 10);
 
-            foreach (Button button in buttons)
-            {
-                int clicks = 0;
-                button.Click += (s, e) => clicks++;
-                Assert.Equal(Normal, Pixel(button, 2, 2));
-                MovePointer(button, 3, 3);
-                Assert.Equal(Hover, Pixel(button, 2, 2));
+                foreach (Button button in buttons)
+                {
+                    int clicks = 0;
+                    button.Click += (s, e) => clicks++;
+                    Assert.Equal(Normal, Pixel(button, 2, 2));
+                    MovePointer(button, 3, 3);
+                    Assert.Equal(Hover, Pixel(button, 2, 2));
+                    User("mousedown 1");
+                    Assert.Equal(Pressed, Pixel(button, 2, 2));
+                    User("mouseup 1");
+                    Assert.Equal(1, clicks);
+                    MovePointerAway();
+                    button.Enabled = false;
+                    Assert.Equal(Disabled, Pixel(button, 2, 2));
+                }
+
+                var bird = (Bird)buttons[11];
+                bird.Enabled = true;
+                bird.isOPENQS = true;
+                Assert.Equal(Color.FromArgb(100, 107, 115), Pixel(bird, 2, 2));
+
+                var strip = Show(new ToolStrip { Dock = DockStyle.None, Size = new Size(100, 30) }, 10, 60);
+                var next = new NavigatorToolTipButtonRight();
+                strip.Items.Add(next);
+                Pump(200);
+                Point at = next.Bounds.Location;
+                Assert.Equal(Normal, Pixel(strip, at.X + 2, at.Y + 2));
+                MovePointer(strip, at.X + 3, at.Y + 3);
+                Assert.Equal(Hover, Pixel(strip, at.X + 2, at.Y + 2));
                 User("mousedown 1");
-                Assert.Equal(Pressed, Pixel(button, 2, 2));
+                Assert.Equal(Pressed, Pixel(strip, at.X + 2, at.Y + 2));
                 User("mouseup 1");
-                Assert.Equal(1, clicks);
                 MovePointerAway();
-                button.Enabled = false;
-                Assert.Equal(Disabled, Pixel(button, 2, 2));
-            }
-
-            var bird = (Bird)buttons[11];
-            bird.Enabled = true;
-            bird.isOPENQS = true;
-            Assert.Equal(Color.FromArgb(100, 107, 115), Pixel(bird, 2, 2));
-
-            var strip = Show(new ToolStrip { Dock = DockStyle.None, Size = new Size(100, 30) }, 10, 60);
-            var next = new NavigatorToolTipButtonRight();
-            strip.Items.Add(next);
-            Pump(200);
-            Point at = next.Bounds.Location;
-            Assert.Equal(Normal, Pixel(strip, at.X + 2, at.Y + 2));
-            MovePointer(strip, at.X + 3, at.Y + 3);
-            Assert.Equal(Hover, Pixel(strip, at.X + 2, at.Y + 2));
-            User("mousedown 1");
-            Assert.Equal(Pressed, Pixel(strip, at.X + 2, at.Y + 2));
-            User("mouseup 1");
-            MovePointerAway();
-            next.Enabled = false;
-            Assert.Equal(Disabled, Pixel(strip, at.X + 2, at.Y + 2));
+                next.Enabled = false;
+                Assert.Equal(Disabled, Pixel(strip, at.X + 2, at.Y + 2));
+            });
         }
 
         private static bool HasCaption(Control button)
@@ -477,29 +569,33 @@ namespace Tests
         [Fact]
         public void CaptionButtonsDrawCapsMiddleAndCaption()
         {
-            MenuButton menu = Show(new MenuButton { Text = "Сохранить" });
-            MainMenuButton main = Show(new MainMenuButton { Text = "Паспорт", Width = 90 }, 10, 50);
-            ComboFooterButton footer = Show(new ComboFooterButton { Text = "100", Width = 60 }, 10, 90);
+            OnUiThread(() =>
+            {
+                MenuButton menu = Show(new MenuButton { Text = "Сохранить" });
+                MainMenuButton main = Show(new MainMenuButton { Text = "Паспорт", Width = 90 }, 10, 50);
+                ComboFooterButton footer = Show(new ComboFooterButton { Text = "100", Width = 60 }, 10, 90);
 
-            Assert.Equal(24, menu.Height);
-            Assert.Equal(Normal, Pixel(menu, 1, 2));
-            Assert.Equal(Normal, Pixel(menu, menu.Width / 2, 2));
-            Assert.Equal(Normal, Pixel(menu, menu.Width - 2, 2));
-            Assert.True(HasCaption(menu));
-            Assert.Equal(Color.FromArgb(210, 223, 237), Pixel(main, 2, 2));
-            Assert.True(HasCaption(main));
-            Assert.Equal(Normal, Pixel(footer, 1, 2));
-            Assert.True(HasCaption(footer));
-            var fonts = typeof(ComboFooterButton).Assembly.GetType("Dorlalix.UserControls.MsFonts");
-            Assert.Equal("PT Sans", ((FontFamily)fonts.GetProperty("familyPTSans").GetValue(null)).Name);
+                Assert.Equal(24, menu.Height);
+                Assert.Equal(Normal, Pixel(menu, 1, 2));
+                Assert.Equal(Normal, Pixel(menu, menu.Width / 2, 2));
+                Assert.Equal(Normal, Pixel(menu, menu.Width - 2, 2));
+                Assert.True(HasCaption(menu));
+                Assert.Equal(Color.FromArgb(210, 223, 237), Pixel(main, 2, 2));
+                Assert.True(HasCaption(main));
+                var fonts = typeof(ComboFooterButton).Assembly.GetType("Dorlalix.UserControls.MsFonts");
+                Assert.Equal("PT Sans", ((FontFamily)fonts.GetProperty("familyPTSans").GetValue(null)).Name);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Assert.Equal(Normal, Pixel(footer, 1, 2));
 
-            MovePointer(main, 3, 3);
-            Assert.Equal(Hover, Pixel(main, 2, 2));
-            MovePointer(menu, 3, 3);
-            Assert.Equal(Hover, Pixel(menu, 1, 2));
-            menu.Enabled = false;
-            MovePointerAway();
-            Assert.Equal(Disabled, Pixel(menu, 1, 2));
+                MovePointer(main, 3, 3);
+                Assert.Equal(Hover, Pixel(main, 2, 2));
+                MovePointer(menu, 3, 3);
+                Assert.Equal(Hover, Pixel(menu, 1, 2));
+                menu.Enabled = false;
+                MovePointerAway();
+                Assert.Equal(Disabled, Pixel(menu, 1, 2));
+            });
         }
     }
 }

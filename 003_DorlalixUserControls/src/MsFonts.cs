@@ -13,6 +13,10 @@ namespace Dorlalix.UserControls
     {
         private static System.Drawing.FontFamily _familyPTSans;
 
+        // Built once and kept: the family stops working once its collection is collected, and
+        // under libgdiplus a second collection of the same font can leave its text undrawn.
+        private static PrivateFontCollection pfc;
+
         [DllImport("gdi32.dll", EntryPoint = "AddFontMemResourceEx")]
         private static extern IntPtr AddFontMemResourceEx(IntPtr pbFont, uint cbFont, IntPtr pdv, [In] ref uint pcFonts);
 
@@ -30,6 +34,8 @@ namespace Dorlalix.UserControls
         /// </summary>
         public static void BuidFontFamily()
         {
+            if (_familyPTSans != null)
+                return;
             try
             {
                 _familyPTSans = BuildFontFamily(Dorlalix.UserControls.Properties.Resources.PTS55F);
@@ -49,7 +55,7 @@ namespace Dorlalix.UserControls
             uint cFonts = 0;
             // Registers the font with GDI as well as loading it into the private collection below.
             AddFontMemResourceEx(fontmem, (uint)fontdata.Length, IntPtr.Zero, ref cFonts);
-            PrivateFontCollection pfc = new PrivateFontCollection();
+            pfc = new PrivateFontCollection();
             pfc.AddMemoryFont(fontmem, datalen);
             Marshal.FreeCoTaskMem(fontmem);
             // Expects at least one family in the resource and returns the first.
