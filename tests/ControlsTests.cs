@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
-using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -126,13 +125,17 @@ namespace Tests
             User("type --delay 30 " + text);
         }
 
+        private static Bitmap Snapshot(Control control)
+        {
+            var bitmap = new Bitmap(control.Width, control.Height);
+            control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+            return bitmap;
+        }
+
         private static Color Pixel(Control control, int x, int y)
         {
-            using (var bitmap = new Bitmap(control.Width, control.Height))
-            {
-                control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+            using (Bitmap bitmap = Snapshot(control))
                 return Color.FromArgb(bitmap.GetPixel(x, y).ToArgb());
-            }
         }
 
         private static T Child<T>(Control root) where T : Control
@@ -555,9 +558,8 @@ namespace Tests
 
         private static bool HasCaption(Control button)
         {
-            using (var bitmap = new Bitmap(button.Width, button.Height))
+            using (Bitmap bitmap = Snapshot(button))
             {
-                button.DrawToBitmap(bitmap, new Rectangle(0, 0, button.Width, button.Height));
                 for (int x = 0; x < bitmap.Width; x++)
                     for (int y = 0; y < bitmap.Height; y++)
                         if (bitmap.GetPixel(x, y).R < 120)
