@@ -174,6 +174,7 @@ namespace Tests
             address.Clear();
             Assert.Null(address.SubRf);
             Assert.Null(address.level3);
+            Assert.Null(address.KladrExport);
             Assert.Equal("    ", address.TextAddress);
         }
 
@@ -203,6 +204,24 @@ namespace Tests
             building.TotalsData.NSquareEffect = "80";
             building.EstimationOfCostData.N_WEAR = 100;
             Assert.True(building.Validate());
+        }
+
+        [Fact]
+        public void ConstructionComparesWithTheProjectDateOnlyWhenItIsSet()
+        {
+            var construction = new Construction
+            {
+                DTypeProjectBuild = new TypeProjectBuild { ID = 1, Name = "Индивидуальный" },
+                DBegin = new DateTime(1974, 6, 1)
+            };
+            Assert.True(construction.Validate());
+            Assert.Equal("", construction.ValidationInformation);
+
+            construction.DProject = new DateTime(1970, 1, 1);
+            construction.DReconstruction = new DateTime(1969, 1, 1);
+            Assert.False(construction.Validate());
+            Assert.StartsWith("Дата постройки", construction.ValidationInformation);
+            Assert.Single(construction.ValidationInformation.TrimEnd('\n').Split('\n'));
         }
 
         [Fact]

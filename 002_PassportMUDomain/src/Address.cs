@@ -230,8 +230,7 @@ namespace PassportMU.Domain
             _level3 = null;
             _level2 = null;
             _SubRf = null;
-            // FillKladrExport never assigns null, so once everything is cleared the previous
-            // KladrExport stays in place.
+            KladrExport = null;
             FillKladrExport();
         }
 

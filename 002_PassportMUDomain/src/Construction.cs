@@ -99,15 +99,15 @@ namespace PassportMU.Domain
             bool result = true;
             StringBuilder StrB = new StringBuilder();
 
-            // Build date is compared with the project date; an unset date stays at MinValue.
-            if (Business.LaterThanProjectDate(DBegin, DProject))
+            // Build date is compared with the project date only when a project date is set (not MinValue).
+            if (DProject != DateTime.MinValue && Business.LaterThanProjectDate(DBegin, DProject))
             {
                 result = false;
                 StrB.Append("Дата постройки " + DBegin.ToShortDateString() + " не может быть больше даты проекта " + DProject.ToShortDateString() + "\n");
             }
             // The reconstruction date is compared with the project date in the same way as the
             // build date.
-            if (Business.LaterThanProjectDate(DReconstruction, DProject))
+            if (DProject != DateTime.MinValue && Business.LaterThanProjectDate(DReconstruction, DProject))
             {
                 result = false;
                 StrB.Append("Дата реконструкции " + DReconstruction.ToShortDateString() + " не может быть больше даты проекта " + DProject.ToShortDateString() + "\n");
