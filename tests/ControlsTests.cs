@@ -217,6 +217,22 @@ namespace Tests
         }
 
         [Fact]
+        public void SmallBoxesKeepAValueSetBeforeShowingAndReadAFormattedOneBack()
+        {
+            OnUiThread(() =>
+            {
+                Show(new TextBox());
+                usrSmallTextBoxes boxes = Show(new usrSmallTextBoxes { NumberOfBoxes = 11, IsSnils = true, Value = "98765432100" }, 10, 40);
+
+                Assert.Equal("9", boxes.Controls[0].Text);
+                Assert.Equal("0", boxes.Controls[10].Text);
+                Assert.Equal("987-654-321 00", boxes.Value);
+                boxes.Value = "111-222-333 44";
+                Assert.Equal("111-222-333 44", boxes.Value);
+            });
+        }
+
+        [Fact]
         public void NumericUpDownStepsWithItsButtonsAndKeys()
         {
             OnUiThread(() =>
@@ -262,6 +278,7 @@ namespace Tests
             OnUiThread(() =>
             {
                 usrComboBox combo = Show(new usrComboBox());
+                TextBox under = Show(new TextBox(), 10, 40);
                 combo.Items.AddRange(new object[] { "один", "два", "три" });
                 int indexChanges = 0, textChanges = 0;
                 combo.SelectedIndexChanged += (s, e) => indexChanges++;
@@ -278,6 +295,9 @@ namespace Tests
                 Assert.Equal("два", combo.SelectedItem);
                 Assert.Equal(1, indexChanges);
                 Assert.NotEqual(0, textChanges);
+                Click(under);
+                Type("abc");
+                Assert.Equal("abc", under.Text);
             });
         }
 
@@ -309,6 +329,8 @@ namespace Tests
 
                 Click(Child<ComboFooterButton>(footer), 25, 12);
                 ListBox list = Field<ListBox>(footer, "listbox");
+                Assert.Same(Field<Popup>(footer, "popup"), list.Parent);
+                Assert.InRange(list.Left, 0, 2);
                 Click(list, 5, 2 * list.ItemHeight + 2);
 
                 Assert.Equal("50", footer.Text);
@@ -357,6 +379,8 @@ namespace Tests
                 Click(Child<dateTimePicker>(picker));
                 Assert.True(Field<Popup>(picker, "_popup").Visible);
                 MonthCalendar calendar = Child<MonthCalendar>(Field<usrCalendar>(picker, "clnd"));
+                Assert.InRange(calendar.Right, 0, 164);
+                Assert.InRange(calendar.Bottom, 0, 163);
                 DateTime shown = calendar.SelectionStart;
                 Point cell = DateCell(calendar, 15);
                 Click(calendar, cell.X, cell.Y);
@@ -398,6 +422,29 @@ namespace Tests
 
                 Assert.False(Field<Popup>(picker, "_popup").Visible);
                 Assert.Equal(new DateTime(2020, 1, 2), picker.Value);
+            });
+        }
+
+        [Fact]
+        public void DatePickerKeepsATypedDateWhenTheCalendarClosesWithEscape()
+        {
+            OnUiThread(() =>
+            {
+                usrDateTimePicker picker = Show(new usrDateTimePicker());
+                Click(Child<dateTimePicker>(picker));
+                MonthCalendar calendar = Child<MonthCalendar>(Field<usrCalendar>(picker, "clnd"));
+                Point cell = DateCell(calendar, 15);
+                Click(calendar, cell.X, cell.Y);
+
+                Click(picker, 20, 12);
+                User("key ctrl+a BackSpace");
+                Type("31.12.2020");
+                User("key Return");
+                Click(Child<dateTimePicker>(picker));
+                User("key Escape");
+
+                Assert.False(Field<Popup>(picker, "_popup").Visible);
+                Assert.Equal(new DateTime(2020, 12, 31), picker.Value);
             });
         }
 
@@ -462,6 +509,7 @@ namespace Tests
                 Assert.InRange(grid.ColumnHeadersHeight, textHeight + 20, textHeight + 30);
                 Assert.Equal(Color.FromArgb(255, 255, 255), Pixel(grid, 40, 3));
                 Assert.Equal(Color.FromArgb(170, 186, 208), Pixel(grid, 40, grid.GetCellDisplayRectangle(0, -1, false).Bottom - 1));
+                Assert.True(HasCaption(grid, grid.GetCellDisplayRectangle(1, -1, false)));
             });
         }
 
@@ -470,7 +518,17 @@ namespace Tests
         {
             OnUiThread(() =>
             {
-                Grid grid = Show(new Grid { Size = new Size(300, 200) });
+                Grid grid = Show(new Grid { Size = new Size(300, 200), RowHeadersVisible = false });
+                grid.Columns.Add("name", "Имя");
+                grid.Columns.Add("man", "");
+                grid.Rows.Add("", "");
+                int painted = 0;
+                grid.CellPainting += (s, e) => { painted++; grid.GridManPaint(e, "2", 4); };
+                grid.Refresh();
+                Pump(300);
+                Assert.NotEqual(0, painted);
+                Assert.Equal(Color.FromArgb(80, 180, 80), Pixel(grid, 12, grid.GetCellDisplayRectangle(1, 0, false).Y + 6));
+
                 using (var bitmap = new Bitmap(100, 40))
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
@@ -556,12 +614,13 @@ namespace Tests
             });
         }
 
-        private static bool HasCaption(Control button)
+        private static bool HasCaption(Control button, Rectangle? area = null)
         {
             using (Bitmap bitmap = Snapshot(button))
             {
-                for (int x = 0; x < bitmap.Width; x++)
-                    for (int y = 0; y < bitmap.Height; y++)
+                Rectangle a = area ?? new Rectangle(Point.Empty, bitmap.Size);
+                for (int x = a.Left; x < a.Right; x++)
+                    for (int y = a.Top; y < a.Bottom; y++)
                         if (bitmap.GetPixel(x, y).R < 120)
                             return true;
             }
@@ -584,11 +643,10 @@ namespace Tests
                 Assert.True(HasCaption(menu));
                 Assert.Equal(Color.FromArgb(210, 223, 237), Pixel(main, 2, 2));
                 Assert.True(HasCaption(main));
-                var fonts = typeof(ComboFooterButton).Assembly.GetType("Dorlalix.UserControls.MsFonts");
-                Assert.Equal("PT Sans", ((FontFamily)fonts.GetProperty("familyPTSans").GetValue(null)).Name);
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 Assert.Equal(Normal, Pixel(footer, 1, 2));
+                Assert.True(HasCaption(footer));
 
                 MovePointer(main, 3, 3);
                 Assert.Equal(Hover, Pixel(main, 2, 2));

@@ -22,7 +22,7 @@ namespace Dorlalix.UserControls
 
         private int gridRowIndex;
 
-        private System.Drawing.Color _clrColumnHeader;
+        private System.Drawing.Color _clrColumnHeader = System.Drawing.Color.Black;
 
         /// <summary>
         /// Tallest padded text height recorded so far across header cells. It lets the height check
@@ -403,9 +403,9 @@ namespace Dorlalix.UserControls
         }
 
         /// <summary>
-        /// base is not called, so the CellPainting event is not raised to handlers. Header cells
-        /// are fully drawn and marked handled. Other cells are erased with the style's back colour
-        /// and then painted by the grid.
+        /// Header cells are fully drawn and marked handled. Other cells are erased with the style's
+        /// back colour and then painted by the grid. base runs last, so CellPainting handlers can
+        /// draw over it.
         /// </summary>
         protected override void OnCellPainting(System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
         {
@@ -423,6 +423,7 @@ namespace Dorlalix.UserControls
 
             // Set after the erase, so the erase uses the colour the style had on entry.
             e.CellStyle.BackColor = Color.White;
+            base.OnCellPainting(e);
         }
 
         protected override void OnColumnWidthChanged(System.Windows.Forms.DataGridViewColumnEventArgs e)

@@ -59,6 +59,10 @@ namespace Dorlalix.UserControls
             pfc.AddMemoryFont(fontmem, datalen);
             Marshal.FreeCoTaskMem(fontmem);
             // Expects at least one family in the resource and returns the first.
+            // libgdiplus draws no text in a private family, so an installed one of that name wins.
+            foreach (System.Drawing.FontFamily installed in new InstalledFontCollection().Families)
+                if (installed.Name == pfc.Families[0].Name)
+                    return installed;
             return pfc.Families[0];
         }
     }

@@ -19,6 +19,7 @@ namespace Dorlalix.UserControls
             _host.AutoSize = false;
             _host.Margin = Padding.Empty;
             _host.Padding = Padding.Empty;
+            _host.ControlAlign = ContentAlignment.TopLeft;
             Items.Add(_host);
             Size = content.Size;
         }
@@ -43,6 +44,15 @@ namespace Dorlalix.UserControls
         {
             base.OnSizeChanged(e);
             _host.Size = Size;
+        }
+
+        /// <summary>
+        /// Mono's Close keeps the keyboard on a drop-down with no OwnerItem; an item click hands it back.
+        /// </summary>
+        protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
+        {
+            OnItemClicked(new ToolStripItemClickedEventArgs(_host));
+            base.OnClosed(e);
         }
     }
 }

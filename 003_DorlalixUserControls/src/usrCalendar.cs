@@ -40,6 +40,14 @@ namespace Dorlalix.UserControls
 
 		#region override methods
 
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			// Each showing starts with nothing picked, so a close without a pick reports MinValue.
+			if (Visible)
+				_value = DateTime.MinValue;
+			base.OnVisibleChanged(e);
+		}
+
 		protected override void OnResize(EventArgs e)
 		{
 			// Any resize snaps back to the fixed size.
@@ -64,8 +72,8 @@ namespace Dorlalix.UserControls
 		/// </summary>
 		private void Calendar_DateSelected(object sender, DateRangeEventArgs e)
 		{
-			// Only the date part is kept. Value stays default(DateTime) until a date is picked,
-			// and it is stored before the popup closes.
+			// Only the date part is kept. Value is default(DateTime) from each showing until a date
+			// is picked, and it is stored before the popup closes.
 			_value = e.Start.Date;
 			(Parent as Popup).Close();
 		}

@@ -62,9 +62,9 @@ namespace Dorlalix.UserControls
 
                 SetValueToTextBoxes(_value);
             }
-            // The stored value is returned through PrepareOutput, so IsSnils adds dashes and a
-            // space.
-            get { return PrepareOutput(_value); }
+            // The stored value is stripped of dashes and blanks and returned through PrepareOutput,
+            // so IsSnils adds dashes and a space.
+            get { return PrepareOutput(ReplaceDashesBlanks(_value)); }
         }
         #endregion
 
@@ -102,16 +102,16 @@ namespace Dorlalix.UserControls
         }
 
         /// <summary>
-        /// Text and _value are emptied before the boxes are rebuilt, so a Value assigned before
-        /// load is discarded. Base is not called, so Load handlers are not raised.
+        /// Text is emptied and the boxes are rebuilt with _value, so a Value assigned before load
+        /// is kept. Base is not called, so Load handlers are not raised.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             this.Text = string.Empty;
-            this._value = string.Empty;
             Size size = Size.Empty;
 
             BuildSmallTextlBoxes(this._numberOfBoxes);
+            SetValueToTextBoxes(this._value);
             size = new Size(this.GetWidh(), 24);
         }
 
