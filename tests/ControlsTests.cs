@@ -383,6 +383,7 @@ namespace Tests
                 Assert.InRange(calendar.Bottom, 0, 163);
                 DateTime shown = calendar.SelectionStart;
                 Point cell = DateCell(calendar, 15);
+                Assert.True(HasCaption(calendar, new Rectangle(cell.X - 6, cell.Y - 6, 12, 12)));
                 Click(calendar, cell.X, cell.Y);
 
                 Assert.False(Field<Popup>(picker, "_popup").Visible);
