@@ -59,11 +59,12 @@ namespace Dorlalix.UserControls
             pfc.AddMemoryFont(fontmem, datalen);
             Marshal.FreeCoTaskMem(fontmem);
             // Expects at least one family in the resource and returns the first.
+            System.Drawing.FontFamily family = pfc.Families[0];
             // libgdiplus draws no text in a private family, so an installed one of that name wins.
             foreach (System.Drawing.FontFamily installed in new InstalledFontCollection().Families)
-                if (installed.Name == pfc.Families[0].Name)
+                if (installed.Name == family.Name)
                     return installed;
-            return pfc.Families[0];
+            return family;
         }
     }
 }
