@@ -154,6 +154,14 @@ namespace Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        private static void InCulture(string name, Action action)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+            try { action(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
         [Fact]
         public void TextBoxTakesTypingAndForwardsItsEvents()
         {
@@ -237,7 +245,12 @@ namespace Tests
         {
             OnUiThread(() =>
             {
-                usrNumericUpDown number = Show(new usrNumericUpDown { Minimum = 0, Maximum = 10, DecimalPlaces = 1 });
+                var number = new usrNumericUpDown { Minimum = 0, Maximum = 10, DecimalPlaces = 1 };
+                int loads = 0, sizes = 0;
+                number.Load += (s, e) => loads++;
+                number.SizeChanged += (s, e) => sizes++;
+                Show(number);
+                Assert.Equal(1, loads);
                 number.Value = 8.5m;
                 int keys = 0;
                 number.KeyDown_ += (s, e) => keys++;
@@ -253,6 +266,9 @@ namespace Tests
                 Assert.Equal(1, keys);
                 form.Refresh();
                 Assert.Equal("8,5", number.Text);
+
+                number.Width = 150;
+                Assert.NotEqual(0, sizes);
             });
         }
 
@@ -372,9 +388,15 @@ namespace Tests
         {
             OnUiThread(() =>
             {
-                usrDateTimePicker picker = Show(new usrDateTimePicker());
-                int checks = 0;
+                var picker = new usrDateTimePicker();
+                int checks = 0, loads = 0, sizes = 0;
+                picker.Load += (s, e) => loads++;
+                picker.SizeChanged += (s, e) => sizes++;
                 picker.IsChecked += (s, e) => checks++;
+                Show(picker);
+                Assert.Equal(1, loads);
+                picker.Width = 200;
+                Assert.NotEqual(0, sizes);
 
                 Click(Child<dateTimePicker>(picker));
                 Assert.True(Field<Popup>(picker, "_popup").Visible);
@@ -403,11 +425,29 @@ namespace Tests
 
                 Click(picker, 20, 12);
                 Type("31.12.2020");
+                picker.Refresh();
                 User("key Return");
 
                 Assert.Equal(new DateTime(2020, 12, 31), picker.Value);
                 Assert.True(picker.Checked);
             });
+        }
+
+        [Fact]
+        public void DatePickerKeepsItsDateWhenTheBoxLosesFocusUnderAnotherCulture()
+        {
+            OnUiThread(() => InCulture("en-US", () =>
+            {
+                usrDateTimePicker picker = Show(new usrDateTimePicker());
+                TextBox other = Show(new TextBox(), 10, 40);
+                picker.Value = new DateTime(2020, 12, 31);
+
+                Click(picker, 20, 12);
+                Click(other);
+                picker.Refresh();
+
+                Assert.Equal(new DateTime(2020, 12, 31), picker.Value);
+            }));
         }
 
         [Fact]
@@ -490,6 +530,15 @@ namespace Tests
                 Assert.False(first.IsAccordionOpen);
                 Assert.True(host.Controls.Contains(second.OuterControl));
                 Assert.False(host.Controls.Contains(first.OuterControl));
+
+                host.Controls.Add(new Label());
+                Child<Bird>(second).PerformClick();
+                Assert.False(second.IsAccordionOpen);
+                Assert.False(host.Controls.Contains(second.OuterControl));
+
+                Assert.Equal(Color.FromArgb(30, 57, 91), first.ForeColor);
+                first.ForeColor = Color.Red;
+                Assert.Equal(Color.Red, Child<Label>(first).ForeColor);
             });
         }
 
@@ -560,6 +609,10 @@ namespace Tests
                 Color selected = Pixel(tab, tab.GetTabRect(0).X + 4, 3);
                 Assert.InRange(selected.R, 240, 247);
                 Assert.InRange(selected.B, 250, 254);
+
+                MovePointer(tab, second.X + 10, second.Y + 5);
+                tab.TabPages.RemoveAt(1);
+                Assert.Equal(Color.FromArgb(170, 186, 208), Pixel(tab, 290, 3));
             });
         }
 
@@ -588,9 +641,9 @@ namespace Tests
                     Assert.Equal(Pressed, Pixel(button, 2, 2));
                     User("mouseup 1");
                     Assert.Equal(1, clicks);
-                    MovePointerAway();
                     button.Enabled = false;
                     Assert.Equal(Disabled, Pixel(button, 2, 2));
+                    MovePointerAway();
                 }
 
                 var bird = (Bird)buttons[11];
@@ -609,7 +662,6 @@ namespace Tests
                 User("mousedown 1");
                 Assert.Equal(Pressed, Pixel(strip, at.X + 2, at.Y + 2));
                 User("mouseup 1");
-                MovePointerAway();
                 next.Enabled = false;
                 Assert.Equal(Disabled, Pixel(strip, at.X + 2, at.Y + 2));
             });
@@ -654,7 +706,6 @@ namespace Tests
                 MovePointer(menu, 3, 3);
                 Assert.Equal(Hover, Pixel(menu, 1, 2));
                 menu.Enabled = false;
-                MovePointerAway();
                 Assert.Equal(Disabled, Pixel(menu, 1, 2));
             });
         }

@@ -132,6 +132,7 @@ namespace Tests
             passport.RoomList.Add(room);
             var license = new License { OrganizationName = "Росздравнадзор" };
             license.OperationsList.Add(new Operations { Operation = new LicsOperation { ID = 7, Name = "Выдана" }, OperationDate = new DateTime(2019, 1, 2) });
+            license.OperationsList.Add(new Operations { CountOper = 2 });
             passport.LicenseList.Add(license);
 
             var serializer = new XmlSerializer(typeof(PassportLpu));
@@ -151,6 +152,8 @@ namespace Tests
             Assert.IsType<LicsOperation>(licenseOperation.Operation);
             Assert.Equal(7m, licenseOperation.Operation.ID);
             Assert.Null(licenseOperation.CountOper);
+            Assert.Null(read.LicenseList[0].OperationsList[1].Operation);
+            Assert.Equal(2, read.LicenseList[0].OperationsList[1].CountOper);
             Assert.Equal("Росздравнадзор", read.LicenseList[0].OrganizationName);
         }
 
@@ -176,6 +179,9 @@ namespace Tests
             Assert.Null(address.level3);
             Assert.Null(address.KladrExport);
             Assert.Equal("    ", address.TextAddress);
+            address.level3 = city;
+            address.level3 = null;
+            Assert.Null(address.KladrExport);
         }
 
         [Fact]
@@ -270,9 +276,11 @@ namespace Tests
             Assert.True(ControlSum.CheckINN("7707083893"));
             Assert.False(ControlSum.CheckINN("7707083894"));
             Assert.False(ControlSum.CheckINN(null));
+            Assert.False(ControlSum.CheckINN(" 7707083893"));
             Assert.True(ControlSum.CheckINNPHYS("500100732259"));
             Assert.False(ControlSum.CheckINNPHYS("500100732258"));
             Assert.False(ControlSum.CheckINNPHYS("50010073225"));
+            Assert.False(ControlSum.CheckINNPHYS(" 500100732259"));
         }
 
         [Theory]
@@ -283,7 +291,8 @@ namespace Tests
         [InlineData("002-008-999 00", true)]
         [InlineData("002-008-999 01", false)]
         [InlineData("001-001-998 42", true)]
-        [InlineData("11223344595", false)]
+        [InlineData("11223344595", true)]
+        [InlineData("11223344596", false)]
         [InlineData("112-233-44595", false)]
         public void SnilsCheckNumber(string snils, bool valid)
         {

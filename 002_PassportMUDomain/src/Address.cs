@@ -230,7 +230,6 @@ namespace PassportMU.Domain
             _level3 = null;
             _level2 = null;
             _SubRf = null;
-            KladrExport = null;
             FillKladrExport();
         }
 
@@ -241,6 +240,8 @@ namespace PassportMU.Domain
         {
             //Преобразование выбранных значений в Kladr. Это нужно для того, чтобы можно было в tpl
             //обращаться к самым выбранным свойствам.
+            // Starts empty, so a level set back to null or a cleared address leaves no old place.
+            KladrExport = null;
 
             if (SubRf != null)
             {

@@ -16,15 +16,19 @@ namespace PassportMU.Domain
         /// <returns></returns>
         public static bool CheckSNILS(string value)
         {
-            //проверка на NNN-NNN-NNN NN или NNN-NNN-NNN-NN
-            string pattern = @"^[0-9]{3}-[0-9]{3}-[0-9]{3}[ -][0-9]{2}$";
+            if (string.IsNullOrEmpty(value))
+                return false;
+            //проверка на NNN-NNN-NNN NN, NNN-NNN-NNN-NN или NNNNNNNNNNN
+            string pattern = @"^([0-9]{3}-[0-9]{3}-[0-9]{3}[ -][0-9]{2}|[0-9]{11})$";
             if (!Regex.IsMatch(value, pattern))
                 return false;
             
             bool flag = true;
 
-            // Four groups split on the dashes and the space; the fourth holds the two control
-            // digits.
+            // Plain digits are grouped as NNN-NNN-NNN NN first. Four groups split on the dashes
+            // and the space; the fourth holds the two control digits.
+            if (value.Length == 11)
+                value = value.Insert(9, " ").Insert(6, "-").Insert(3, "-");
             string[] snils = value.Split('-', ' ');
             int firstSet = Int32.Parse(snils[0]);
             int secondSet = Int32.Parse(snils[1]);
@@ -89,7 +93,7 @@ namespace PassportMU.Domain
             if (string.IsNullOrEmpty(value))
                 return false;
             //проверка на NNNN NNNN NN
-            string pattern = @"([0-9]){10}";
+            string pattern = @"^([0-9]){10}$";
             if (!Regex.IsMatch(value, pattern))
                 return false;
 
@@ -118,8 +122,10 @@ namespace PassportMU.Domain
         /// <returns></returns>
         public static bool CheckINNPHYS(string value)
         {
+            if (string.IsNullOrEmpty(value))
+                return false;
             //проверка на 12 цифр
-            string pattern = @"([0-9]){12}";
+            string pattern = @"^([0-9]){12}$";
             if (!Regex.IsMatch(value, pattern))
                 return false;
             

@@ -54,8 +54,8 @@ namespace PassportMU.Domain
                     if (prop.PropertyType.IsInterface)
                     {
                         object obj = null;
-                        // A missing type attribute is read as LicsOperation; every other value is
-                        // read as DBedOperation.
+                        // An empty element is a null Operation. A missing type attribute is read
+                        // as LicsOperation; every other value is read as DBedOperation.
                         if (attrValue == null ||
                             attrValue == "PassportMU.Domain.LicsOperation")
                         {
@@ -66,7 +66,9 @@ namespace PassportMU.Domain
                             obj = Activator.CreateInstance(typeof(DBedOperation));
                         }
                         Type objType = obj.GetType();
-                        if (reader.NodeType == XmlNodeType.Element)
+                        if (reader.IsEmptyElement)
+                            reader.Skip();
+                        else if (reader.NodeType == XmlNodeType.Element)
                             value = ReadClass(reader, objType);
                     }
                     else if (prop.PropertyType.IsValueType)

@@ -88,10 +88,10 @@ namespace Dorlalix.UserControls
             if (!Enabled)
                 btnImg = _btnDisable;
 
-            if (isHover)
+            if (isHover && Enabled)
                 btnImg = _btnHover;
 
-            if (isPressed)
+            if (isPressed && Enabled)
                 btnImg = _btnPressed;
 
             e.Graphics.DrawImage(btnImg, new PointF(0, 0));
@@ -102,6 +102,10 @@ namespace Dorlalix.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+                _btnNormal.Dispose();
+                _btnHover.Dispose();
+                _btnPressed.Dispose();
+                _btnDisable.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -138,18 +138,17 @@ namespace Dorlalix.UserControls
             var rectangle = ClientRectangle;
             ButtonRenderer.DrawParentBackground(gr, rectangle, this);
 
-            // Each call overwrites the three image fields, so the last call wins: pressed beats
-            // hover, and both beat disabled. Normal is set first so the fields are never null when
-            // drawn.
-            ButtonNormal();
+            // Only the images of one state are loaded: disabled first, then pressed, then hover,
+            // else normal.
             if (!Enabled) ButtonDisabled();
-
-            if (isPressed)
+            else if (isPressed)
             {
                 ButtonPressed();
             }
             else if (isHover)
                 ButtonHover();
+            else
+                ButtonNormal();
 
             // Width left for the middle strip between the caps; it is also the width of the
             // caption box. For example, Width 100 with 10 px caps gives 80.
@@ -159,6 +158,9 @@ namespace Dorlalix.UserControls
             // when the left cap is about Xoffset wide.
             var ts = new Rectangle(Xoffset, 0, middle, 24);
             Drawtext(gr, ts);
+            _rightPicture.Dispose();
+            _leftPicture.Dispose();
+            _middlePicture.Dispose();
 
             if (_overridePaint != null)
             {

@@ -92,6 +92,17 @@ namespace Dorlalix.UserControls
             _columnHeaderHeight = this.ColumnHeadersHeight;
         }
 
+        // The person icons are loaded once and shared by every paint of every grid.
+        private static readonly System.Drawing.Image blue =  global::Dorlalix.UserControls.Properties.Resources.blueman_normal;
+        private static readonly System.Drawing.Image blueP = global::Dorlalix.UserControls.Properties.Resources.blueman_pressed;
+        private static readonly System.Drawing.Image blueH = global::Dorlalix.UserControls.Properties.Resources.blueman_hover;
+        private static readonly System.Drawing.Image green = global::Dorlalix.UserControls.Properties.Resources.greenman_normal;
+        private static readonly System.Drawing.Image greenP = global::Dorlalix.UserControls.Properties.Resources.greenman_pressed;
+        private static readonly System.Drawing.Image greenH = global::Dorlalix.UserControls.Properties.Resources.greenman_hover;
+        private static readonly System.Drawing.Image red = global::Dorlalix.UserControls.Properties.Resources.redman_normal;
+        private static readonly System.Drawing.Image redP = global::Dorlalix.UserControls.Properties.Resources.redman_pressed;
+        private static readonly System.Drawing.Image redH = global::Dorlalix.UserControls.Properties.Resources.redman_hover;
+
         /// <summary>
         /// manColor "1", "2" and "3" select blue, green and red. state 1, 2 and 3 select normal,
         /// pressed and hover. Any other combination draws nothing. x and y are grid coordinates,
@@ -99,16 +110,6 @@ namespace Dorlalix.UserControls
         /// </summary>
         public void DrawMan(System.Windows.Forms.DataGridViewCellPaintingEventArgs e, string manColor, int state, int x, int y)
         {
-            System.Drawing.Image blue =  global::Dorlalix.UserControls.Properties.Resources.blueman_normal;
-            System.Drawing.Image blueP = global::Dorlalix.UserControls.Properties.Resources.blueman_pressed;
-            System.Drawing.Image blueH = global::Dorlalix.UserControls.Properties.Resources.blueman_hover;
-            System.Drawing.Image green = global::Dorlalix.UserControls.Properties.Resources.greenman_normal;
-            System.Drawing.Image greenP = global::Dorlalix.UserControls.Properties.Resources.greenman_pressed;
-            System.Drawing.Image greenH = global::Dorlalix.UserControls.Properties.Resources.greenman_hover;
-            System.Drawing.Image red = global::Dorlalix.UserControls.Properties.Resources.redman_normal;
-            System.Drawing.Image redP = global::Dorlalix.UserControls.Properties.Resources.redman_pressed;
-            System.Drawing.Image redH = global::Dorlalix.UserControls.Properties.Resources.redman_hover;
-
             System.Drawing.Graphics graphic = e.Graphics;
 
             if (manColor == "1")
@@ -437,9 +438,9 @@ namespace Dorlalix.UserControls
         protected override void OnCurrentCellChanged(System.EventArgs e)
         {
             base.OnCurrentCellChanged(e);
-            // -1 means there was no current cell. Repainting the old row clears its selected look,
-            // such as person icons drawn as pressed.
-            if (this.oldRowIndex != -1)
+            // -1 means there was no current cell, and a row past the end is gone. Repainting the
+            // old row clears its selected look, such as person icons drawn as pressed.
+            if (this.oldRowIndex != -1 && this.oldRowIndex < this.RowCount)
             {
                 this.InvalidateRow(this.oldRowIndex);
             }

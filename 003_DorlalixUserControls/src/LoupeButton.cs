@@ -86,16 +86,16 @@ namespace Dorlalix.UserControls
                           && ClientRectangle.Contains(PointToClient(Control.MousePosition));
             bool isHover = ClientRectangle.Contains(PointToClient(Control.MousePosition));
 
-            // Later checks override earlier ones, so pressed beats hover, and hover beats
-            // disabled.
+            // Later checks override earlier ones, so pressed beats hover; a disabled button shows
+            // only the disabled image.
             Image btnImg = ButtonNormal();
             if (!Enabled)
                 btnImg = ButtonDisabled();
 
-            if (isHover)
+            if (isHover && Enabled)
                 btnImg = ButtonHover();
 
-            if (isPressed)
+            if (isPressed && Enabled)
                 btnImg = ButtonPressed();
 
             g.DrawImage(btnImg, pointF);
@@ -144,6 +144,10 @@ namespace Dorlalix.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+                _btnNormal.Dispose();
+                _btnHover.Dispose();
+                _btnPressed.Dispose();
+                _btnDisable.Dispose();
             }
             base.Dispose(disposing);
         }

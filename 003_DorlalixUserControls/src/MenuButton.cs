@@ -62,10 +62,10 @@ namespace Dorlalix.UserControls
         /// <returns></returns>
         public override Size GetPreferredSize(Size proposedSize)
         {
-            // The Graphics from CreateGraphics is only used to measure the caption and is never
-            // disposed here.
+            // The Graphics from CreateGraphics is only used to measure the caption.
             Graphics g = CreateGraphics();
             SizeF sizeOfcaption = g.MeasureString(Text, Font);
+            g.Dispose();
 
             // Width comes from the diagonal of the measured text box rather than its width, so it
             // always exceeds the plain text width; for text 90 by 12 it gives about 90.8, plus the
@@ -119,20 +119,23 @@ namespace Dorlalix.UserControls
 
             ButtonRenderer.DrawParentBackground(gr, fullRect, this);
 
-            // Normal images load first and later states overwrite them; pressed or hover is
-            // applied after disabled, so a disabled button under the cursor shows hover images.
-            ButtonNormal();
+            // Only the images of one state are loaded: disabled first, then pressed, then hover,
+            // else normal.
             if (!this.Enabled)
             {
                 ButtonDisabled();
             }
-            if (bPressed)
+            else if (bPressed)
             {
                 ButtonPressed();
             }
             else if (bMouseHover)
             {
                 ButtonHover();
+            }
+            else
+            {
+                ButtonNormal();
             }
 
             DrawButton(gr, fullRect);

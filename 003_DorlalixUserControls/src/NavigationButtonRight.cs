@@ -155,6 +155,10 @@ namespace Dorlalix.UserControls
             if (disposing && components != null)
             {
                 components.Dispose();
+                _btnNormal.Dispose();
+                _btnHover.Dispose();
+                _btnPressed.Dispose();
+                _btnDisable.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -94,9 +94,8 @@ namespace Dorlalix.UserControls
 		/// <param name="e"></param>
 		protected override void OnEnabledChanged(System.EventArgs e)
 		{
-			// The flag is toggled, not read from Enabled, so it stays correct only if the button
-			// starts enabled and each change raises this event once.
-			this._bDisabled = !(this._bDisabled);
+			// The flag is read from Enabled, so a notification without a real change leaves it right.
+			this._bDisabled = !this.Enabled;
 			base.OnEnabledChanged(e);
 		}
         

@@ -58,14 +58,15 @@ namespace Dorlalix.UserControls
 
         protected override void OnMouseLeave(EventArgs e)
         {
-            // Only the hover index is cleared here; base.OnMouseLeave is not called and no repaint
-            // is requested.
+            // The hover index is cleared and the strip repainted without the highlight.
             this._mouseTabIndex = null;
+            Invalidate();
+            base.OnMouseLeave(e);
         }
 
         /// <summary>
-        /// Records the tab under the cursor without calling base.OnMouseMove or invalidating; the
-        /// highlight shows at the next paint.
+        /// Records the tab under the cursor and repaints when it changes, so the highlight follows
+        /// the cursor.
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs e)
         {
@@ -73,8 +74,12 @@ namespace Dorlalix.UserControls
             {
                 if (GetTabRect(i).Contains(e.Location))
                     if (_mouseTabIndex != i)
+                    {
                         _mouseTabIndex = i;
+                        Invalidate();
+                    }
             }
+            base.OnMouseMove(e);
         }
 
         public override Rectangle DisplayRectangle
@@ -118,8 +123,9 @@ namespace Dorlalix.UserControls
                         break;
                     case TabAlignment.Left:
                         // Side alignments take the tab strip thickness plus a 4 pixel margin off
-                        // the width and keep the full height.
-                        displayRect = new Rectangle(nWidth, 4, Width - nHeightItemRows - 4, Height - nHeghtWithForImgBottom);
+                        // the width and keep the full height; on the left the pages start after
+                        // the strip.
+                        displayRect = new Rectangle(nHeightItemRows, 4, Width - nHeightItemRows - 4, Height - nHeghtWithForImgBottom);
                         break;
                     case TabAlignment.Right:
                         displayRect = new Rectangle(nWidth, 4, Width - nHeightItemRows - 4, Height - nHeghtWithForImgBottom);
@@ -159,19 +165,18 @@ namespace Dorlalix.UserControls
                 DrawTab(g, TabPages[i], i, false);
             }
 
-            if (_mouseTabIndex.HasValue)
+            // A hovered index left past the last tab by a removal is not drawn.
+            if (_mouseTabIndex.HasValue && _mouseTabIndex < TabCount)
             {
-                // The hover tab is drawn again only when the hovered index differs from the one
-                // hovered at the previous paint and is not the selected tab, so the selected tab
-                // keeps its own gradient.
-                if (_mouseTabIndex != _mouseTabIndexSave && _mouseTabIndex != SelectedIndex)
+                // The hover tab is drawn again at every paint unless it is the selected tab, so
+                // the selected tab keeps its own gradient.
+                if (_mouseTabIndex != SelectedIndex)
                 {
                     DrawTab(g, TabPages[_mouseTabIndex.Value], _mouseTabIndex.Value, true);
                 }
             }
 
-            // The hovered index is remembered after each paint; the next paint compares against
-            // it, so an unchanged hover index is not redrawn as hovered.
+            // The hovered index is remembered after each paint.
             _mouseTabIndexSave = _mouseTabIndex;
         }
 
@@ -244,8 +249,7 @@ namespace Dorlalix.UserControls
 
             SolidBrush drawBrush = new SolidBrush(clr_txt);
 
-            // The string format passed here comes from FormatString, not from drawFormat.
-            g.DrawString(text, drawFont, drawBrush, drawRect, FormatString());
+            g.DrawString(text, drawFont, drawBrush, drawRect, drawFormat);
 
             drawBrush.Dispose();
             drawFormat.Dispose();
@@ -578,14 +582,14 @@ namespace Dorlalix.UserControls
                 btnImage = ButtonDisabled();
             }
 
-            // Later checks override earlier ones: disabled is replaced by hover and hover by
-            // pressed, so a disabled button still shows hover when the cursor is over it.
-            if (flagMNHover)
+            // Later checks override earlier ones: hover is replaced by pressed, and a disabled
+            // button shows only the disabled image.
+            if (flagMNHover && Enabled)
             {
                 btnImage = ButtonHover();
             }
 
-            if (flagMNPressed)
+            if (flagMNPressed && Enabled)
             {
                 btnImage = ButtonPressed();
             }
@@ -627,6 +631,10 @@ namespace Dorlalix.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+                _btnNormal.Dispose();
+                _btnHover.Dispose();
+                _btnPressed.Dispose();
+                _btnDisable.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -694,12 +702,12 @@ namespace Dorlalix.UserControls
                 btnImage = ButtonDisabled();
             }
 
-            if (flagMNHover)
+            if (flagMNHover && Enabled)
             {
                 btnImage = ButtonHover();
             }
 
-            if (flagMNPressed)
+            if (flagMNPressed && Enabled)
             {
                 btnImage = ButtonPressed();
             }
@@ -739,6 +747,10 @@ namespace Dorlalix.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+                _btnNormal.Dispose();
+                _btnHover.Dispose();
+                _btnPressed.Dispose();
+                _btnDisable.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -809,12 +821,12 @@ namespace Dorlalix.UserControls
                 btnImage = ButtonDisabled();
             }
 
-            if (flagMNHover)
+            if (flagMNHover && Enabled)
             {
                 btnImage = ButtonHover();
             }
 
-            if (flagMNPressed)
+            if (flagMNPressed && Enabled)
             {
                 btnImage = ButtonPressed();
             }
@@ -854,6 +866,10 @@ namespace Dorlalix.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+                _btnNormal.Dispose();
+                _btnHover.Dispose();
+                _btnPressed.Dispose();
+                _btnDisable.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -83,19 +83,20 @@ namespace Dorlalix.UserControls
             
             bool isMouseOver =
                 this.ClientRectangle.Contains(this.PointToClient(Control.MousePosition));
-            // Later checks win: pressed over hover, hover over disabled, disabled over normal.
+            // Later checks win: pressed over hover over normal; a disabled button shows only the
+            // disabled image.
             System.Drawing.Image img = this.ButtonNormal();
             if (!this.Enabled)
             {
                 img = this.ButtonDisabled();
             }
 
-            if (isMouseOver)
+            if (isMouseOver && this.Enabled)
             {
                 img = this.ButtonHover();
             }
 
-            if (isButtonPressed)
+            if (isButtonPressed && this.Enabled)
             {
                 img = this.ButtonPressed();
             }
@@ -134,6 +135,10 @@ namespace Dorlalix.UserControls
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+                this._btnNormal.Dispose();
+                this._btnHover.Dispose();
+                this._btnPressed.Dispose();
+                this._btnDisable.Dispose();
             }
 
             base.Dispose(disposing);

@@ -32,6 +32,10 @@ namespace Dorlalix.UserControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+                _btnNormal.Dispose();
+                _btnHover.Dispose();
+                _btnPressed.Dispose();
+                _btnDisable.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -93,7 +97,8 @@ namespace Dorlalix.UserControls
                         ((MouseButtons & MouseButtons.Left) != 0) && ClientRectangle.Contains(PointToClient(Control.MousePosition));
 
             bool isMouseOver = ClientRectangle.Contains(PointToClient(Control.MousePosition));
-            // Later checks win: pressed over hover, hover over disabled, disabled over normal.
+            // Later checks win: pressed over hover over normal; a disabled button shows only the
+            // disabled image.
             System.Drawing.Image img = ButtonNormal();
 
             if (!this.Enabled)
@@ -101,12 +106,12 @@ namespace Dorlalix.UserControls
                 img = ButtonDisabled();
             }
 
-            if (isMouseOver)
+            if (isMouseOver && this.Enabled)
             {
                 img = ButtonHover();
             }
 
-            if (isButtonPressed)
+            if (isButtonPressed && this.Enabled)
             {
                 img = ButtonPressed();
             }

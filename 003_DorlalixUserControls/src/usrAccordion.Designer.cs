@@ -2,6 +2,7 @@
 
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Dorlalix.UserControls
@@ -122,7 +123,7 @@ namespace Dorlalix.UserControls
 
         public override Color ForeColor {
             get { return _color; }
-            set { _color = value; }
+            set { _color = value; label.ForeColor = value; }
         }
         public UserControl OuterControl{ get; set; }
         public usrAccordion()
@@ -132,7 +133,7 @@ namespace Dorlalix.UserControls
             
             btn_combo.Click += new EventHandler(ComboButtonClick);
 
-            label.ForeColor = _foreColor;
+            ForeColor = _foreColor;
             panel.Click += new EventHandler(ComboButtonClick);
 
         }
@@ -201,7 +202,7 @@ namespace Dorlalix.UserControls
 
                 this.Parent.Controls.RemoveByKey("Accordion");
 
-                foreach (usrAccordion accordion in this.Parent.Controls)
+                foreach (usrAccordion accordion in this.Parent.Controls.OfType<usrAccordion>())
                 {
                     if (accordion.IsAccordionOpen)
                     {

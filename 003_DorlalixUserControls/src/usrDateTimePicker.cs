@@ -130,25 +130,31 @@ namespace Dorlalix.UserControls
 
         private void UsrTextKeyPress(object sender, KeyPressEventArgs e)
         {
-            // Digits, the dot, the apostrophe and backspace pass; any other character is
-            // swallowed.
-            string str = "0123456789.'\b'";
+            // Digits, the dot and backspace pass; any other character is swallowed.
+            string str = "0123456789.\b";
             if (str.IndexOf(e.KeyChar) == -1)
                 e.Handled = true;
         }
 
         protected override void OnLoad(EventArgs e)
         {
-            usrText.Text = string.Empty;
+            // The box starts with _value, as the first repaint would show it if it has no focus.
+            usrText.Text = FormatDateToString(_value);
+            if (_value == DateTime.MinValue)
+                usrText.Text = string.Empty;
+            base.OnLoad(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // Each repaint rewrites the box from _value, so typed text not yet taken in by Enter,
-            // focus loss or validation is replaced.
-            usrText.Text = FormatDateToString(_value);
-            if (_value == DateTime.MinValue)
-                usrText.Text = string.Empty;
+            // A repaint rewrites the box from _value only while it has no focus, so text being
+            // typed stays until Enter, focus loss or validation takes it in.
+            if (!usrText.ContainsFocus)
+            {
+                usrText.Text = FormatDateToString(_value);
+                if (_value == DateTime.MinValue)
+                    usrText.Text = string.Empty;
+            }
             base.OnPaint(e);
         }
 
@@ -158,6 +164,7 @@ namespace Dorlalix.UserControls
             // The height is held at _height. The text box takes the width left beside the button.
             // With a width of 100: 100 - 24 - 3 = 73.
             usrText.Size = new Size(Width - btn_datetimepick.Width - _gap, _height);
+            base.OnSizeChanged(e);
             Refresh();
         }
 
@@ -216,12 +223,12 @@ namespace Dorlalix.UserControls
         {
             DateTime _date;
             CultureInfo ru = new CultureInfo("ru-RU");
-            // On failure TryParseExact leaves _date at DateTime.MinValue, which the next check
-            // turns into the current date and time. "31.12.2020" parses; "31/12/2020" gives now.
-            // Parsing is pinned to dd.MM.yyyy under ru-RU, while display uses the current
-            // culture's short date format.
-            DateTime.TryParseExact(date, "dd.MM.yyyy",
-                    ru, System.Globalization.DateTimeStyles.None, out _date);
+            // Typed dates are dd.MM.yyyy under ru-RU; the date the box displays, in the current
+            // culture's short date format, is read back in that culture. On failure _date stays
+            // at DateTime.MinValue, which the next check turns into the current date and time.
+            if (!DateTime.TryParseExact(date, "dd.MM.yyyy",
+                    ru, System.Globalization.DateTimeStyles.None, out _date))
+                DateTime.TryParseExact(date, "d", CultureInfo.CurrentCulture, DateTimeStyles.None, out _date);
             if (_date == DateTime.MinValue)
                 _date = DateTime.Now;
             return _date;

@@ -242,6 +242,7 @@ namespace Dorlalix.UserControls
             e.Graphics.Flush();
             brr.Dispose();
             p.Dispose();
+            WhiteBrush.Dispose();
         }
         #endregion
 

@@ -152,6 +152,7 @@ namespace Dorlalix.UserControls {
         }
         protected override void OnLoad(EventArgs e) {
             usrText.Text = _nud.Text;
+            base.OnLoad(e);
         }
         protected override void OnPaint(PaintEventArgs e) {
             _nud.DecimalPlaces = DecimalPlaces;
@@ -161,12 +162,14 @@ namespace Dorlalix.UserControls {
         protected override void OnSizeChanged(EventArgs e) {
             this.Size = new Size(this.Width, _height);
             usrText.Size = new Size(this.Width - btn_UP.Size.Width - _gap, _height);
+            base.OnSizeChanged(e);
             this.Refresh();
         }
         protected override void OnResize(EventArgs args) {
             usrText.Refresh();
             btn_UP.Refresh();
             btn_Down.Refresh();
+            base.OnResize(args);
             this.Refresh();
         }
         private void ValueChanged(object sender, EventArgs e) {
@@ -186,7 +189,7 @@ namespace Dorlalix.UserControls {
             usrText.Text = _nud.Text;
         }
         private void UsrTextKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
-            string validCh = "0123456789.'\b'";
+            string validCh = "0123456789.\b";
 
             if (validCh.IndexOf(e.KeyChar) == -1) {
                 e.Handled = true;
@@ -225,7 +228,9 @@ namespace Dorlalix.UserControls {
             return val;
         }
         private string DotToCommaReplace(string nonCommaText) {
-            return nonCommaText.Replace(".", ",");
+            // The dot becomes the current culture's decimal separator, which the inner
+            // NumericUpDown parses with.
+            return nonCommaText.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
         }
     }
 }

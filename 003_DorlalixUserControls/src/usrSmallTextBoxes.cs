@@ -103,21 +103,22 @@ namespace Dorlalix.UserControls
 
         /// <summary>
         /// Text is emptied and the boxes are rebuilt with _value, so a Value assigned before load
-        /// is kept. Base is not called, so Load handlers are not raised.
+        /// is kept; the width then follows the boxes.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             this.Text = string.Empty;
-            Size size = Size.Empty;
 
             BuildSmallTextlBoxes(this._numberOfBoxes);
             SetValueToTextBoxes(this._value);
-            size = new Size(this.GetWidh(), 24);
+            this.Size = new Size(this.GetWidh(), 24);
+            base.OnLoad(e);
         }
 
         protected override void OnResize(EventArgs e)
         {
             this.Size = new Size(this.GetWidh(), 24);
+            base.OnResize(e);
         }
 
         /// <summary>
@@ -135,7 +136,9 @@ namespace Dorlalix.UserControls
 
         private void BuildSmallTextlBoxes(int n)
         {
-
+            // The old boxes are disposed before they are cleared away.
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
+                this.Controls[i].Dispose();
             this.Controls.Clear();
             for (int i = 0; i < n; i++)
             {

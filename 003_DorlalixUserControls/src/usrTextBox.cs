@@ -88,7 +88,7 @@ namespace Dorlalix.UserControls
 			
 			// With AllPaintingInWmPaint set, the background is not erased separately, so the whole
 			// client area is filled here.
-			e.Graphics.FillRectangle(new SolidBrush(Color.White), this.ClientRectangle);
+			e.Graphics.FillRectangle(Brushes.White, this.ClientRectangle);
 			e.Graphics.DrawRectangle(p, rectangle);
 			e.Graphics.Flush();
             brush.Dispose();
