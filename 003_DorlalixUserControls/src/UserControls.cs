@@ -10,7 +10,6 @@ namespace Dorlalix.UserControls
     {
         private IContainer components;
         private int? _mouseTabIndex;
-        private int? _mouseTabIndexSave;
         private bool bUpDown;
         private SubClass scUpDown;
         private ImageList leftRightImages;
@@ -175,9 +174,6 @@ namespace Dorlalix.UserControls
                     DrawTab(g, TabPages[_mouseTabIndex.Value], _mouseTabIndex.Value, true);
                 }
             }
-
-            // The hovered index is remembered after each paint.
-            _mouseTabIndexSave = _mouseTabIndex;
         }
 
         /// <summary>
@@ -327,17 +323,6 @@ namespace Dorlalix.UserControls
 
             g.FillRectangle(lgbBrush, rectangle);
             lgbBrush.Dispose();
-        }
-
-        private StringFormat FormatString()
-        {
-            StringFormat stringformat = new StringFormat
-            {
-                Alignment = StringAlignment.Center,
-                LineAlignment = StringAlignment.Center
-            };
-
-            return stringformat;
         }
 
         private void InitializeComponent()
