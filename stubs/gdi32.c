@@ -2,7 +2,7 @@
  * Stand-in for gdi32's AddFontMemResourceEx, a Windows call that Mono's libgdiplus does not
  * have. MsFonts calls it before it loads the same font into a PrivateFontCollection; here it
  * only reports the fonts in the data, as the Windows call does, and registers nothing.
- * Built to libgdi32.so by 003_DorlalixUserControls and mapped for that assembly alone by
+ * Built to libgdi32.so by Dorlalix.UserControls.csproj and mapped for that assembly alone by
  * Dorlalix.UserControls.dll.config.
  */
 #include <stddef.h>
