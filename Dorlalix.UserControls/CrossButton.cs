@@ -134,8 +134,8 @@ namespace Dorlalix.UserControls
         /// </summary>
         public new event PaintEventHandler Paint
         {
-            add { _overridePaint = (PaintEventHandler)Delegate.Combine(_overridePaint, value); }
-            remove { _overridePaint = (PaintEventHandler)Delegate.Remove(_overridePaint, value); }
+            add { _overridePaint += value; }
+            remove { _overridePaint -= value; }
         }
         #endregion
 
