@@ -66,10 +66,10 @@ namespace Dorlalix.UserControls
             }
         }
 
-        private System.Drawing.Color cl1 = System.Drawing.Color.FromArgb(255, 255, 255);
-        private System.Drawing.Color cl2 = System.Drawing.Color.FromArgb(229, 233, 238);
-        private System.Drawing.Color cl3 = System.Drawing.Color.FromArgb(234, 237, 242);
-        private System.Drawing.Color cl4 = System.Drawing.Color.FromArgb(170, 186, 208);
+        private System.Drawing.Color clrHeaderTop = System.Drawing.Color.FromArgb(255, 255, 255);
+        private System.Drawing.Color clrHeaderBottom = System.Drawing.Color.FromArgb(229, 233, 238);
+        private System.Drawing.Color clrSeparatorTop = System.Drawing.Color.FromArgb(234, 237, 242);
+        private System.Drawing.Color clrSeparatorBottom = System.Drawing.Color.FromArgb(170, 186, 208);
 
 
         public Grid()
@@ -213,7 +213,7 @@ namespace Dorlalix.UserControls
                                         e.CellBounds.Y,
                                         e.CellBounds.Width - 1,
                                         e.CellBounds.Height - 1);
-            var lgbrush = new LinearGradientBrush(cellRec, cl1, cl2, LinearGradientMode.Vertical);
+            var lgbrush = new LinearGradientBrush(cellRec, clrHeaderTop, clrHeaderBottom, LinearGradientMode.Vertical);
             lgbrush.Blend = gradientBlend();
             e.Graphics.FillRectangle(lgbrush, cellRec);
             lgbrush.Dispose();
@@ -227,9 +227,9 @@ namespace Dorlalix.UserControls
             int top = e.CellBounds.Y;
             int left = x + offset, bottom = e.CellBounds.Height - 1;
 
-            var rightPoint = new Point(left, top);
+            var topPoint = new Point(left, top);
             var bottomPoint = new Point(left, bottom);
-            e.Graphics.DrawLine(backgroundPen, rightPoint, bottomPoint);
+            e.Graphics.DrawLine(backgroundPen, topPoint, bottomPoint);
 
             backgroundBrush.Dispose();
             backgroundPen.Dispose();
@@ -244,7 +244,7 @@ namespace Dorlalix.UserControls
             int left = e.CellBounds.X, top = e.CellBounds.Y, bottom = e.CellBounds.Height - 1;
             var rect = new Rectangle(left, top, 1, bottom);
 
-            var lgbrushL = new LinearGradientBrush(rect, cl3, cl4, LinearGradientMode.Vertical);
+            var lgbrushL = new LinearGradientBrush(rect, clrSeparatorTop, clrSeparatorBottom, LinearGradientMode.Vertical);
             lgbrushL.Blend = gradientBlend();
             e.Graphics.FillRectangle(lgbrushL, rect);
             lgbrushL.Dispose();
@@ -252,20 +252,20 @@ namespace Dorlalix.UserControls
 
         private void DrawLines(System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
         {
-            var blackBrush = new SolidBrush(System.Drawing.Color.FromArgb(170, 186, 208));
-            Pen blackPen = new Pen(blackBrush);
+            var borderBrush = new SolidBrush(System.Drawing.Color.FromArgb(170, 186, 208));
+            Pen borderPen = new Pen(borderBrush);
 
             // The top border is optional; the bottom border is always drawn.
             if (!this.DisableTopLine)
-            e.Graphics.DrawLine(blackPen, e.CellBounds.X, e.CellBounds.Top,
+            e.Graphics.DrawLine(borderPen, e.CellBounds.X, e.CellBounds.Top,
                 e.CellBounds.Right, e.CellBounds.Top);
             
             // Bottom is exclusive, so Bottom - 1 is the last pixel row inside the cell.
-            e.Graphics.DrawLine(blackPen, e.CellBounds.X, e.CellBounds.Bottom - 1,
+            e.Graphics.DrawLine(borderPen, e.CellBounds.X, e.CellBounds.Bottom - 1,
                 e.CellBounds.Right, e.CellBounds.Bottom - 1);
 
-            blackBrush.Dispose();
-            blackPen.Dispose();
+            borderBrush.Dispose();
+            borderPen.Dispose();
         }
 
         private void DrawText(System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
@@ -275,7 +275,7 @@ namespace Dorlalix.UserControls
             // Text starts 5 px right of and 10 px below the cell corner. WordBreak wraps it at the
             // rectangle width.
             Rectangle newRect = new Rectangle(
-                                   e.CellBounds.X + 5,
+                                   e.CellBounds.X + Xoffset,
                                    e.CellBounds.Y + Yoffset,
                                    e.CellBounds.Width,
                                    e.CellBounds.Height);
