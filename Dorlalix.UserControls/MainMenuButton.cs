@@ -65,7 +65,7 @@ namespace Dorlalix.UserControls
 
 			// Pressed needs capture, the left button held and the pointer inside, so dragging out
 			// while held shows the hover skin.
-			bool bPressed = this.Capture && ( ( Control.MouseButtons & MouseButtons.Left ) != (System.Windows.Forms.MouseButtons)0 
+			bool bPressed = this.Capture && ( ( Control.MouseButtons & MouseButtons.Left ) != 0 
 				          && this.ClientRectangle.Contains( PointToClient( Control.MousePosition ) ));
 			bool bActive = this.ClientRectangle.Contains( PointToClient( Control.MousePosition ) );
 
@@ -87,10 +87,10 @@ namespace Dorlalix.UserControls
 			Image pressedRight = Dorlalix.UserControls.Properties.Resources.btn_pressed_right;
 			Image pressedMiddle = Dorlalix.UserControls.Properties.Resources.btn_pressed_rubber;
 
-			float wdt = (float) this.Width;
-			float hovRightWidth = (float) hovRight.Width;
-			float hovLeftWidth = (float) hovLeft.Width;
-			float hovMiddleWidth = (float) hovMiddle.Width;
+			float wdt = this.Width;
+			float hovRightWidth = hovRight.Width;
+			float hovLeftWidth = hovLeft.Width;
+			float hovMiddleWidth = hovMiddle.Width;
 			
 			// Width between the end caps: width 100 with 5-pixel caps leaves 90. If the caps are
 			// wider than the button it goes negative and no middle tiles are drawn.
@@ -98,22 +98,20 @@ namespace Dorlalix.UserControls
 			int x;
 			int xPos = (int) wdt;
 
-			// The Loc names are crossed: imgRightLoc is drawn at the left edge and imgLeftLoc at
-			// the right edge.
-			Image imgLeftLoc = imgRight;
-			Image imgRightLoc = imgMiddle;
-			Image imgMiddleLoc = imgLeft;
+			Image imgLeftLoc = imgLeft;
+			Image imgRightLoc = imgRight;
+			Image imgMiddleLoc = imgMiddle;
 
 			if (bPressed) 
 			{
-				imgLeftLoc = pressedRight;
-				imgRightLoc = pressedLeft;
+				imgLeftLoc = pressedLeft;
+				imgRightLoc = pressedRight;
 				imgMiddleLoc = pressedMiddle;
 			}
 			else if (bActive) 
 			{
-				imgLeftLoc = hovRight;
-				imgRightLoc = hovLeft;
+				imgLeftLoc = hovLeft;
+				imgRightLoc = hovRight;
 				imgMiddleLoc = hovMiddle;
 			}
 
@@ -131,7 +129,7 @@ namespace Dorlalix.UserControls
 			{
 				PointF hh  = new PointF(0, 0);
 
-				gr.DrawImage(imgRightLoc , hh);
+				gr.DrawImage(imgLeftLoc , hh);
 
 				for (x = 0; x <= hovRemainder; x++ ) 
 				{
@@ -143,7 +141,7 @@ namespace Dorlalix.UserControls
 				// remainder.
 				hh  = new PointF(wdt - hovRightWidth, 0);
 
-				gr.DrawImage(imgLeftLoc , hh);
+				gr.DrawImage(imgRightLoc , hh);
 		
 			}
 
@@ -182,7 +180,7 @@ namespace Dorlalix.UserControls
 						 strFormat.LineAlignment = StringAlignment.Center;
 			gr.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 			
-			System.Drawing.Font fnt = new Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(204)));
+			System.Drawing.Font fnt = new Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
 			gr.DrawString( this.Text, fnt, textBrush , rect, strFormat );
 
 			textBrush.Dispose();
