@@ -124,8 +124,7 @@ namespace Dorlalix.UserControls
             // rectangle.
             bool bPressed = Capture && (MouseButtons & MouseButtons.Left) != 0 && ClientRectangle.Contains(this.PointToClient(Control.MousePosition));
             bool bMouseHover = ClientRectangle.Contains(this.PointToClient(Control.MousePosition));
-            // Despite its name this flag is true when the button is enabled.
-            bool bDisabled = Enabled;
+            bool bEnabled = Enabled;
 
             // Later checks override earlier ones, giving priority disabled, then pressed, then
             // hover, then normal.
@@ -133,7 +132,7 @@ namespace Dorlalix.UserControls
 
             if (bMouseHover) img = ButtonHover();
             if (bPressed) img = ButtonPressed();
-            if (!bDisabled) img = ButtonDisabled();
+            if (!bEnabled) img = ButtonDisabled();
 
             // The image is drawn at the origin unscaled, with no background drawn first.
             formGraph.DrawImage(img, spPoint);

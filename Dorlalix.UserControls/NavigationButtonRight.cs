@@ -89,7 +89,7 @@ namespace Dorlalix.UserControls
 
             // Pressed needs mouse capture, the left button held and the cursor inside. Dragging
             // out with the button held therefore shows the normal image, since hover is false too.
-            bool isPressed = (Capture == true && (MouseButtons & MouseButtons.Left) != 0) &&
+            bool isPressed = (Capture && (MouseButtons & MouseButtons.Left) != 0) &&
                              ClientRectangle.Contains(PointToClient(Control.MousePosition));
 
             bool isHover = ClientRectangle.Contains(PointToClient(Control.MousePosition));

@@ -208,7 +208,7 @@ namespace Dorlalix.UserControls
             Point[] points = SetPointsForTabFill(recBounds);
 
             DrawTabBounds(g, recBounds);
-            FillTabl(g, recBounds, points, false);
+            FillTab(g, recBounds, points, false);
             DrawTabSeparators(g, recBounds, nIndex, 0);
             if (SelectedIndex == nIndex)
             {
@@ -240,7 +240,7 @@ namespace Dorlalix.UserControls
             g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 
             // The last argument, 204, is the GDI character set for the font.
-            Font drawFont = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(204)));
+            Font drawFont = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 204);
             RectangleF drawRect = recBounds;
 
             SolidBrush drawBrush = new SolidBrush(clr_txt);
@@ -259,7 +259,7 @@ namespace Dorlalix.UserControls
             borderPen.Dispose();
         }
 
-        private void FillTabl(Graphics g, Rectangle recBounds, Point[] pt, Boolean isOnMouse)
+        private void FillTab(Graphics g, Rectangle recBounds, Point[] pt, Boolean isOnMouse)
         {
             Brush fillBrush = new SolidBrush(clr_tab_norm);
             g.FillPolygon(fillBrush, pt);
@@ -356,7 +356,7 @@ namespace Dorlalix.UserControls
         /// </summary>
         private void FindUpDown()
         {
-            bool bFlag = false;
+            bool bFound = false;
 
             IntPtr hwndChild = Win32.GetWindow(this.Handle, Win32.GW_CHILD);
 
@@ -370,7 +370,7 @@ namespace Dorlalix.UserControls
 
                 if (strClassName == "msctls_updown32")
                 {
-                    bFlag = true;
+                    bFound = true;
 
                     // When the arrows are already subclassed no second subclass is attached.
                     if (this.bUpDown)
@@ -389,7 +389,7 @@ namespace Dorlalix.UserControls
 
             // If the arrow window has gone, the flag is cleared so UpdateUpDown and painting stop
             // using the old handle.
-            if (!bFlag && this.bUpDown)
+            if (!bFound && this.bUpDown)
             {
                 this.bUpDown = false;
             }
@@ -449,12 +449,12 @@ namespace Dorlalix.UserControls
 
             brush.Dispose();
 
-            Pen pen2 = new Pen(SystemColors.ControlDark);
+            Pen borderPen = new Pen(SystemColors.ControlDark);
             Rectangle rectImg = upDown;
             rectImg.Inflate(-1, -1);
-            g.DrawRectangle(pen2, rectImg);
+            g.DrawRectangle(borderPen, rectImg);
 
-            pen2.Dispose();
+            borderPen.Dispose();
 
             // Each arrow takes half the arrow window's width and a 16 by 16 icon is centred in it;
             // for a 40 by 20 window, btnWidth is 20, the top offset is (20 - 16) / 2 = 2 and
@@ -557,8 +557,8 @@ namespace Dorlalix.UserControls
 
             // Pressed means the control holds mouse capture, the left button is down and the
             // cursor is inside; this is read live at paint time.
-            bool flagMNPressed = (Capture & ((MouseButtons & MouseButtons.Left) != 0) && (ClientRectangle.Contains(PointToClient(Control.MousePosition))));
-            bool flagMNHover = (ClientRectangle.Contains(PointToClient(Control.MousePosition)));
+            bool isPressed = (Capture & ((MouseButtons & MouseButtons.Left) != 0) && (ClientRectangle.Contains(PointToClient(Control.MousePosition))));
+            bool isHover = (ClientRectangle.Contains(PointToClient(Control.MousePosition)));
 
             Image btnImage = ButtonNormal();
 
@@ -569,12 +569,12 @@ namespace Dorlalix.UserControls
 
             // Later checks override earlier ones: hover is replaced by pressed, and a disabled
             // button shows only the disabled image.
-            if (flagMNHover && Enabled)
+            if (isHover && Enabled)
             {
                 btnImage = ButtonHover();
             }
 
-            if (flagMNPressed && Enabled)
+            if (isPressed && Enabled)
             {
                 btnImage = ButtonPressed();
             }
@@ -677,8 +677,8 @@ namespace Dorlalix.UserControls
             Graphics g = e.Graphics;
             PointF pos = new PointF(0, 0);
 
-            bool flagMNPressed = (Capture & ((MouseButtons & MouseButtons.Left) != 0) && (ClientRectangle.Contains(PointToClient(Control.MousePosition))));
-            bool flagMNHover = (ClientRectangle.Contains(PointToClient(Control.MousePosition)));
+            bool isPressed = (Capture & ((MouseButtons & MouseButtons.Left) != 0) && (ClientRectangle.Contains(PointToClient(Control.MousePosition))));
+            bool isHover = (ClientRectangle.Contains(PointToClient(Control.MousePosition)));
 
             Image btnImage = ButtonNormal();
 
@@ -687,12 +687,12 @@ namespace Dorlalix.UserControls
                 btnImage = ButtonDisabled();
             }
 
-            if (flagMNHover && Enabled)
+            if (isHover && Enabled)
             {
                 btnImage = ButtonHover();
             }
 
-            if (flagMNPressed && Enabled)
+            if (isPressed && Enabled)
             {
                 btnImage = ButtonPressed();
             }
@@ -796,8 +796,8 @@ namespace Dorlalix.UserControls
             Graphics g = e.Graphics;
             PointF pos = new PointF(0, 0);
 
-            bool flagMNPressed = (Capture & ((MouseButtons & MouseButtons.Left) != 0) && (ClientRectangle.Contains(PointToClient(Control.MousePosition))));
-            bool flagMNHover = (ClientRectangle.Contains(PointToClient(Control.MousePosition)));
+            bool isPressed = (Capture & ((MouseButtons & MouseButtons.Left) != 0) && (ClientRectangle.Contains(PointToClient(Control.MousePosition))));
+            bool isHover = (ClientRectangle.Contains(PointToClient(Control.MousePosition)));
 
             Image btnImage = ButtonNormal();
 
@@ -806,12 +806,12 @@ namespace Dorlalix.UserControls
                 btnImage = ButtonDisabled();
             }
 
-            if (flagMNHover && Enabled)
+            if (isHover && Enabled)
             {
                 btnImage = ButtonHover();
             }
 
-            if (flagMNPressed && Enabled)
+            if (isPressed && Enabled)
             {
                 btnImage = ButtonPressed();
             }
