@@ -105,9 +105,9 @@ namespace Dorlalix.UserControls
 
             // Width is the diagonal of the measured text, which leaves room on both sides; for
             // example, a 60x16 caption gives (int)sqrt(3600+256) = 62.
-            int a = (int)Math.Sqrt(Math.Pow(sz.Width, 2) + Math.Pow(sz.Height, 2));
+            int width = (int)Math.Sqrt(Math.Pow(sz.Width, 2) + Math.Pow(sz.Height, 2));
 
-            return new Size(a, 24);
+            return new Size(width, 24);
         }
 
         /// <summary>
@@ -187,12 +187,9 @@ namespace Dorlalix.UserControls
             DrawPicture(gr, _rightPicture, Width - _rightPicture.Width, 0);
         }
 
-        /// <summary>
-        /// The last parameter is used as the y coordinate.
-        /// </summary>
-        private static void DrawPicture(Graphics gr, Image picture, float wLeft, float wRight)
+        private static void DrawPicture(Graphics gr, Image picture, float x, float y)
         {
-            var pointF = new PointF(wLeft, wRight);
+            var pointF = new PointF(x, y);
             gr.DrawImage(picture, pointF);
         }
 

@@ -144,8 +144,8 @@ namespace Dorlalix.UserControls
 
             // All three images are disposed after each paint, so every paint must load fresh ones
             // through the Button* methods before DrawButton uses them.
-            _rightPicture.Dispose();
             _leftPicture.Dispose();
+            _rightPicture.Dispose();
             _middlePicture.Dispose();
 
             // This Paint event hides the inherited one and is raised only after the images and
@@ -165,20 +165,21 @@ namespace Dorlalix.UserControls
         {
             // The slice count is the width left between the two edge images; a button narrower
             // than both edges gives a negative count and draws no middle slices.
-            int intButtonWidth = DefineButtonWidth(_rightPicture.Width, _leftPicture.Width);
+            int intButtonWidth = DefineButtonWidth(_leftPicture.Width, _rightPicture.Width);
 
-            DrawPicture(gr, _rightPicture, 0, 0);
+            DrawPicture(gr, _leftPicture, 0, 0);
 
             // The middle image is drawn once per pixel column, each copy one pixel further right,
             // so its width does not need to match the gap.
             for (int sol = 0; sol <= intButtonWidth; sol++)
             {
-                DrawPicture(gr, _middlePicture, _leftPicture.Width + sol, 0);
+                DrawPicture(gr, _middlePicture, _rightPicture.Width + sol, 0);
             }
 
-            // The right edge is placed at Width minus the width of the image drawn at the left, so
-            // both edge images are expected to be equal in width.
-            DrawPicture(gr, _leftPicture, Width - _rightPicture.Width, 0);
+            // The right edge is placed at Width minus the width of the image drawn at the left, and
+            // the middle starts after the right image's width, so both edge images are expected to
+            // be equal in width.
+            DrawPicture(gr, _rightPicture, Width - _leftPicture.Width, 0);
         }
 
         /// <summary>
@@ -186,11 +187,11 @@ namespace Dorlalix.UserControls
         /// </summary>
         /// <param name="gr"></param>
         /// <param name="picture">Объект-Image с картинкой</param>
-        /// <param name="wLeft"></param>
-        /// <param name="wRight"></param>
-        private static void DrawPicture(Graphics gr, Image picture, float wLeft, float wRight)
+        /// <param name="x"></param>
+        /// <param name="y"></param>
+        private static void DrawPicture(Graphics gr, Image picture, float x, float y)
         {
-            var point = new PointF(wLeft, wRight);
+            var point = new PointF(x, y);
             gr.DrawImage(picture, point);
         }
 
@@ -212,10 +213,8 @@ namespace Dorlalix.UserControls
         /// </summary>
         private void ButtonPressed()
         {
-            // The fields named right and left hold the opposite-side resources; DrawButton draws
-            // _rightPicture at the left edge, so swapping them here would reverse the edges.
-            _rightPicture = Properties.Resources.btn_pressed_left;
-            _leftPicture = Properties.Resources.btn_pressed_right;
+            _leftPicture = Properties.Resources.btn_pressed_left;
+            _rightPicture = Properties.Resources.btn_pressed_right;
             _middlePicture = Properties.Resources.btn_pressed_rubber;
         }
 
@@ -223,8 +222,8 @@ namespace Dorlalix.UserControls
         {
 
 
-            _rightPicture = Properties.Resources.btn_hover_left;
-            _leftPicture = Properties.Resources.btn_hover_right;
+            _leftPicture = Properties.Resources.btn_hover_left;
+            _rightPicture = Properties.Resources.btn_hover_right;
             _middlePicture = Properties.Resources.btn_hover_rubber;
 
 
@@ -233,8 +232,8 @@ namespace Dorlalix.UserControls
         {
 
 
-            _rightPicture = Properties.Resources.btn_disable_left;
-            _leftPicture = Properties.Resources.btn_disable_right;
+            _leftPicture = Properties.Resources.btn_disable_left;
+            _rightPicture = Properties.Resources.btn_disable_right;
             _middlePicture = Properties.Resources.btn_disable_rubber;
 
 
@@ -243,8 +242,8 @@ namespace Dorlalix.UserControls
         {
 
 
-            _rightPicture = Properties.Resources.btn_normal_left;
-            _leftPicture = Properties.Resources.btn_normal_right;
+            _leftPicture = Properties.Resources.btn_normal_left;
+            _rightPicture = Properties.Resources.btn_normal_right;
             _middlePicture = Properties.Resources.btn_normal_rubber;
         }
 
@@ -260,10 +259,10 @@ namespace Dorlalix.UserControls
             var colorTextEnabled = Color.FromArgb(30, 57, 91);
             var colorTextDisabled = Color.FromArgb(186, 198, 211);
 
-            var mColor = Enabled ? colorTextEnabled : colorTextDisabled;
+            var textColor = Enabled ? colorTextEnabled : colorTextDisabled;
 
 
-            var brush = new System.Drawing.SolidBrush(mColor);
+            var brush = new System.Drawing.SolidBrush(textColor);
 
             var format = new System.Drawing.StringFormat()
                              {
@@ -276,7 +275,7 @@ namespace Dorlalix.UserControls
 
             // Text is always drawn in this fixed font, not in the control's Font, while
             // GetPreferredSize measures with Font, so sizing and drawn text can differ.
-            var font = new System.Drawing.Font("Arial", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(204)));
+            var font = new System.Drawing.Font("Arial", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
 
 
 
