@@ -39,7 +39,6 @@ namespace Dorlalix.UserControls
         private void textKeyPressed(object sender, KeyPressEventArgs e)
         {
             string s = "0123456789";
-            char c = e.KeyChar;
             if (s.IndexOf(e.KeyChar) == -1 || Text.Length > 0)
             {
                 e.Handled = true;

@@ -45,7 +45,7 @@ namespace Dorlalix.UserControls
         /// </summary>
         public int NumberOfBoxes
         {
-            set { _numberOfBoxes = value; OnNumberofBoxesChanged(); }
+            set { _numberOfBoxes = value; OnNumberOfBoxesChanged(); }
             get { return _numberOfBoxes; }
         }
 
@@ -76,7 +76,7 @@ namespace Dorlalix.UserControls
             InitializeComponent();
             //Set default values
             this._numberOfBoxes = this._defnumberOfBoxes;
-            BuildSmallTextlBoxes(_numberOfBoxes);
+            BuildSmallTextBoxes(_numberOfBoxes);
             this.ResumeLayout(false);
         }
 
@@ -93,12 +93,12 @@ namespace Dorlalix.UserControls
         }
 
         /// <summary>
-        /// Size is set after the rebuild because GetWidh counts the child controls.
+        /// Size is set after the rebuild because GetWidth counts the child controls.
         /// </summary>
-        private void OnNumberofBoxesChanged()
+        private void OnNumberOfBoxesChanged()
         {
-            BuildSmallTextlBoxes(this._numberOfBoxes);
-            this.Size = new Size(this.GetWidh(), 24);
+            BuildSmallTextBoxes(this._numberOfBoxes);
+            this.Size = new Size(this.GetWidth(), 24);
         }
 
         /// <summary>
@@ -109,15 +109,15 @@ namespace Dorlalix.UserControls
         {
             this.Text = string.Empty;
 
-            BuildSmallTextlBoxes(this._numberOfBoxes);
+            BuildSmallTextBoxes(this._numberOfBoxes);
             SetValueToTextBoxes(this._value);
-            this.Size = new Size(this.GetWidh(), 24);
+            this.Size = new Size(this.GetWidth(), 24);
             base.OnLoad(e);
         }
 
         protected override void OnResize(EventArgs e)
         {
-            this.Size = new Size(this.GetWidh(), 24);
+            this.Size = new Size(this.GetWidth(), 24);
             base.OnResize(e);
         }
 
@@ -134,7 +134,7 @@ namespace Dorlalix.UserControls
 
         #region Builders
 
-        private void BuildSmallTextlBoxes(int n)
+        private void BuildSmallTextBoxes(int n)
         {
             // The old boxes are disposed before they are cleared away.
             for (int i = this.Controls.Count - 1; i >= 0; i--)
@@ -162,29 +162,29 @@ namespace Dorlalix.UserControls
         #region Events
 
         /// <summary>
-        /// 8 (backspace) clears the current box and moves back one, and 46 (delete) clears it in
-        /// place. 37 and 39 move left and right. With wrap off, focus stops at either end.
+        /// Backspace clears the current box and moves back one, and Delete clears it in place. Left
+        /// and Right move between the boxes. With wrap off, focus stops at either end.
         /// </summary>
         private void SmallBoxKeyDown(object sender, KeyEventArgs e)
         {
 
-            if (e.KeyValue == 8)//BACKSPACE
+            if (e.KeyCode == Keys.Back)
             {
                 this.ActiveControl.Text = string.Empty;
                 this.SelectNextControl(this.Controls[this.ActiveControl.Name], false, false, false, false);
             }
 
-            if (e.KeyValue == 46) {
+            if (e.KeyCode == Keys.Delete) {
                 this.ActiveControl.Text = string.Empty;
             }
 
-            if (e.KeyValue == 37)//LEFT
+            if (e.KeyCode == Keys.Left)
             {
                 this.SelectNextControl(this.Controls[this.ActiveControl.Name], false, false, false, false);
             }
 
 
-            if (e.KeyValue == 39)//RIGHT
+            if (e.KeyCode == Keys.Right)
             {
                 this.SelectNextControl(this.Controls[this.ActiveControl.Name], true, false, false, false);
             }
@@ -229,7 +229,7 @@ namespace Dorlalix.UserControls
         /// <summary>
         /// Each box is taken as 16 px wide, so 10 boxes give 160.
         /// </summary>
-        private int GetWidh()
+        private int GetWidth()
         {
             return this.Controls.Count * 16;
         }
@@ -250,7 +250,7 @@ namespace Dorlalix.UserControls
                         if (i >= val.Length)
                             this.Controls[i].Text = string.Empty;
                         else
-                            this.Controls[i].Text = val.GetValue(i).ToString();
+                            this.Controls[i].Text = val[i].ToString();
                     }
                 }
             }
