@@ -16,11 +16,11 @@ namespace Dorlalix.UserControls
 
         public event EventHandler IsChecked;
 
-        private bool _cheked=false;
+        private bool _checked=false;
         public bool Checked
         {
-            get { return this._cheked; }
-            set { this._cheked = value; }
+            get { return this._checked; }
+            set { this._checked = value; }
         }
 
         private DateTime _value;
@@ -64,8 +64,6 @@ namespace Dorlalix.UserControls
             get
             {
                 DateTime tmp;
-                _value = DateTime.TryParse(usrText.Text, out tmp) ? tmp : DateTime.Now;
-
                 if (DateTime.TryParse(usrText.Text, out tmp))
                 {
                     _value = tmp;
@@ -201,9 +199,9 @@ namespace Dorlalix.UserControls
                 usrText.Text = FormatDateToString(_saveValue);
 
             }
-            _cheked = true;
-            if ((usrText.Text == string.Empty) || (usrText.Text == ""))
-                _cheked = false;
+            _checked = true;
+            if (usrText.Text == string.Empty)
+                _checked = false;
             // Listeners are notified on every close, whether or not the date changed.
             IsCheckedChanged();
         }
@@ -213,7 +211,7 @@ namespace Dorlalix.UserControls
             if (e.KeyCode == Keys.Return)
             {
                 _value = ParseToDate(usrText.Text);                                
-                _cheked = true;
+                _checked = true;
             }
             // The event is raised on every key down, not only on Return.
             IsCheckedChanged();
@@ -221,17 +219,17 @@ namespace Dorlalix.UserControls
 
         private DateTime ParseToDate(string date)
         {
-            DateTime _date;
+            DateTime parsed;
             CultureInfo ru = new CultureInfo("ru-RU");
             // Typed dates are dd.MM.yyyy under ru-RU; the date the box displays, in the current
-            // culture's short date format, is read back in that culture. On failure _date stays
+            // culture's short date format, is read back in that culture. On failure parsed stays
             // at DateTime.MinValue, which the next check turns into the current date and time.
             if (!DateTime.TryParseExact(date, "dd.MM.yyyy",
-                    ru, System.Globalization.DateTimeStyles.None, out _date))
-                DateTime.TryParseExact(date, "d", CultureInfo.CurrentCulture, DateTimeStyles.None, out _date);
-            if (_date == DateTime.MinValue)
-                _date = DateTime.Now;
-            return _date;
+                    ru, System.Globalization.DateTimeStyles.None, out parsed))
+                DateTime.TryParseExact(date, "d", CultureInfo.CurrentCulture, DateTimeStyles.None, out parsed);
+            if (parsed == DateTime.MinValue)
+                parsed = DateTime.Now;
+            return parsed;
         }
 
         public void IsCheckedChanged()
