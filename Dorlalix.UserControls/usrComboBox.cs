@@ -171,7 +171,6 @@ namespace Dorlalix.UserControls
 		private void ListboxMouseClick(object sender, MouseEventArgs e)
 		{
 			_text = _listbox.Text;
-			this._text = _listbox.Text;
 			// This raises ComboIndexChanged, which already writes the text into usrText.
 			_comboBox.SelectedIndex = _listbox.SelectedIndex;
 			_popup.Close();

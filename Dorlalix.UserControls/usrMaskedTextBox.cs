@@ -231,18 +231,18 @@ namespace Dorlalix.UserControls
             // area. For a 191x24 control it runs from 0,0 to 190,23.
             rect.Height = rect.Height - 1;
             rect.Width = rect.Width - 1;
-            Color cl = Color.FromArgb(171, 183, 201);
+            Color color = Color.FromArgb(171, 183, 201);
 
-            Brush brr = new SolidBrush(cl);
-            Pen p = new Pen(brr, this._penWidth);
-            Brush WhiteBrush = new SolidBrush(Color.White);
+            Brush brush = new SolidBrush(color);
+            Pen p = new Pen(brush, this._penWidth);
+            Brush whiteBrush = new SolidBrush(Color.White);
 
-            e.Graphics.FillRectangle(WhiteBrush, this.ClientRectangle);
+            e.Graphics.FillRectangle(whiteBrush, this.ClientRectangle);
             e.Graphics.DrawRectangle(p, rect);
             e.Graphics.Flush();
-            brr.Dispose();
+            brush.Dispose();
             p.Dispose();
-            WhiteBrush.Dispose();
+            whiteBrush.Dispose();
         }
         #endregion
 
