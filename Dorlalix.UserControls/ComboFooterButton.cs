@@ -61,7 +61,7 @@ namespace Dorlalix.UserControls
             InitializeComponent();
             // Called before any painting because Drawtext builds its font from
             // MsFonts.familyPTSans.
-            MsFonts.BuidFontFamily();
+            MsFonts.BuildFontFamily();
             InitControl();
             InitPictures();
         }
@@ -69,7 +69,7 @@ namespace Dorlalix.UserControls
         public ComboFooterButton(IContainer container)
         {
             InitializeComponent();
-            MsFonts.BuidFontFamily();
+            MsFonts.BuildFontFamily();
             InitControl();
             InitPictures();
 

@@ -32,7 +32,7 @@ namespace Dorlalix.UserControls
         /// Must run before familyPTSans is read. If it fails, the error is shown in a message box
         /// and familyPTSans stays null.
         /// </summary>
-        public static void BuidFontFamily()
+        public static void BuildFontFamily()
         {
             if (_familyPTSans != null)
                 return;
@@ -46,10 +46,9 @@ namespace Dorlalix.UserControls
             }
         }
 
-        private static System.Drawing.FontFamily BuildFontFamily(byte[] resName)
+        private static System.Drawing.FontFamily BuildFontFamily(byte[] fontdata)
         {
-            byte[] fontdata = resName;
-            int datalen = resName.Length;
+            int datalen = fontdata.Length;
             IntPtr fontmem = Marshal.AllocCoTaskMem(datalen);
             Marshal.Copy(fontdata, 0, fontmem, datalen);
             uint cFonts = 0;

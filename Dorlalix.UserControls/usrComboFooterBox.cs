@@ -48,8 +48,6 @@ namespace Dorlalix.UserControls
         {
             InitializeComponent();
             Init();
-
-            listbox = new ListBox();
             InitListbox();
             popup = new Popup(listbox);
 
@@ -83,7 +81,7 @@ namespace Dorlalix.UserControls
         void PopupClosed(object sender, ToolStripDropDownClosedEventArgs e)
         {
             // Closing without a pick leaves no selection, so this falls back to the first entry.
-            if (listbox.Text == string.Empty || listbox.Text == "")
+            if (listbox.Text == string.Empty)
             {
                 listbox.Text = "10";
             }
