@@ -23,7 +23,7 @@ namespace PassportMU.Domain
             if (!Regex.IsMatch(value, pattern))
                 return false;
             
-            bool flag = true;
+            bool result = true;
 
             // Plain digits are grouped as NNN-NNN-NNN NN first. Four groups split on the dashes
             // and the space; the fourth holds the two control digits.
@@ -37,7 +37,7 @@ namespace PassportMU.Domain
             // Numbers whose first two groups are below 2 and third below 999 are accepted without
             // computing the control number.
             if (firstSet < 2 && secondSet < 2 && thirdSet < 999)
-                flag = true;
+                result = true;
             else
             {
                 string newval = value.Replace("-", "");
@@ -57,29 +57,29 @@ namespace PassportMU.Domain
                 // Sum modulo 101; both 0 and 100 map to control "00".
                 Z = Z % 101;
 
-                string _Z = string.Empty;
+                string controlNumber = string.Empty;
                 if(Z == 0 || Z == 100)
                 {
-                    _Z = "00";
+                    controlNumber = "00";
                 }
                 //если количество цифр 1 то добавляем
                 else if (Z.ToString().Length == 1)
                 {
-                    _Z = "0" + Z.ToString();
+                    controlNumber = "0" + Z.ToString();
                 }
                 else
                 {
-                    _Z = Z.ToString();
+                    controlNumber = Z.ToString();
                 }
                 //если оба числа равны
-                if (_Z == snils[3])
+                if (controlNumber == snils[3])
                 {
-                    flag = true;
+                    result = true;
                 }
                 else
-                    flag = false;
+                    result = false;
             }
-            return flag;
+            return result;
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace PassportMU.Domain
             if (!Regex.IsMatch(value, pattern))
                 return false;
 
-            bool flag = true;
+            bool result = true;
 
             // Weights 2,4,10,3,5,9,4,6,8 over the first nine digits; e.g. 7707083893 sums to 267.
             int CSum = (2 * int.Parse(value[0].ToString())) + (4 * int.Parse(value[1].ToString())) + 
@@ -110,9 +110,9 @@ namespace PassportMU.Domain
            int CS = (CSum % 11) == 10 ? 0 : CSum % 11;
 
            if (CS != int.Parse(value[9].ToString()))
-               flag = false;
+               result = false;
 
-            return flag;
+            return result;
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace PassportMU.Domain
             if (!Regex.IsMatch(value, pattern))
                 return false;
             
-            bool flag = true;
+            bool result = true;
 
             // First control digit: weights 7,2,4,10,3,5,9,4,6,8 over the first ten digits.
             int CSum1 = (7 * int.Parse(value[0].ToString())) + (2 * int.Parse(value[1].ToString())) + (4 * int.Parse(value[2].ToString())) + (10 * int.Parse(value[3].ToString())) + (3 * int.Parse(value[4].ToString())) + (5 * int.Parse(value[5].ToString())) + (9 * int.Parse(value[6].ToString())) + (4 * int.Parse(value[7].ToString())) + (6 * int.Parse(value[8].ToString())) + (8 * int.Parse(value[9].ToString()));
@@ -141,9 +141,9 @@ namespace PassportMU.Domain
 
             // The number passes only when both control digits match.
             if (CS1 != int.Parse(value[10].ToString()) || CS2 != int.Parse(value[11].ToString()))
-                flag = false;
+                result = false;
 
-            return flag;
+            return result;
         }
     }
 
