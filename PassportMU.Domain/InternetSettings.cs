@@ -73,7 +73,7 @@ namespace PassportMU.Domain
         /// </summary>
         public InternetSettings()
         {
-            ProxyUserName = string.Empty; ;
+            ProxyUserName = string.Empty;
             ProxyUserPassword = string.Empty;
         }
 
@@ -81,9 +81,9 @@ namespace PassportMU.Domain
         /// Returns null when the proxy is off, so callers connect directly; the parameters, not the
         /// stored user name and password, become the credentials.
         /// </summary>
-        public WebProxy InitWebProxy(string _proxyUserName, string _proxyUserPassword)
+        public WebProxy InitWebProxy(string proxyUserName, string proxyUserPassword)
         {
-            NetworkCredential myNetworkCredential = new NetworkCredential(_proxyUserName, _proxyUserPassword);
+            NetworkCredential myNetworkCredential = new NetworkCredential(proxyUserName, proxyUserPassword);
             WebProxy proxyObject = null;
             if (ProxyEnable)
             {
