@@ -53,19 +53,18 @@ namespace PassportMU.Domain
                     string attrValue = reader.GetAttribute("type");
                     if (prop.PropertyType.IsInterface)
                     {
-                        object obj = null;
+                        Type objType;
                         // An empty element is a null Operation. A missing type attribute is read
                         // as LicsOperation; every other value is read as DBedOperation.
                         if (attrValue == null ||
                             attrValue == "PassportMU.Domain.LicsOperation")
                         {
-                            obj = Activator.CreateInstance(typeof(LicsOperation));
+                            objType = typeof(LicsOperation);
                         }
                         else
                         {
-                            obj = Activator.CreateInstance(typeof(DBedOperation));
+                            objType = typeof(DBedOperation);
                         }
-                        Type objType = obj.GetType();
                         if (reader.IsEmptyElement)
                             reader.Skip();
                         else if (reader.NodeType == XmlNodeType.Element)
@@ -75,7 +74,7 @@ namespace PassportMU.Domain
                     {
                         // This compares only the generic type name, so every Nullable<T> property
                         // takes this branch whatever T is.
-                        if (prop.PropertyType.Name.Equals(Type.GetType("System.Nullable`1").Name))
+                        if (prop.PropertyType.Name.Equals(typeof(Nullable<>).Name))
                         {
                             value = reader.ReadElementContentAsObject();
                             // An empty element means no value; the cast assumes the content came
@@ -153,33 +152,33 @@ namespace PassportMU.Domain
             XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
             ns.Add("", "");
             PropertyInfo[] myPropertyInfo = this.GetType().GetProperties();
-            foreach (PropertyInfo _prop in myPropertyInfo)
+            foreach (PropertyInfo prop in myPropertyInfo)
             {
-                if (_prop.PropertyType.IsValueType)
+                if (prop.PropertyType.IsValueType)
                 {
-                    if (_prop.PropertyType == typeof(Guid))
+                    if (prop.PropertyType == typeof(Guid))
                     {
-                        writer.WriteElementString(_prop.Name, _prop.GetValue(this, null).ToString());
+                        writer.WriteElementString(prop.Name, prop.GetValue(this, null).ToString());
                     }
-                    else if (_prop.PropertyType.Name.Equals(Type.GetType("System.Nullable`1").Name))
+                    else if (prop.PropertyType.Name.Equals(typeof(Nullable<>).Name))
                     {
-                        object value = _prop.GetValue(this, null);
+                        object value = prop.GetValue(this, null);
                         if (value == null)
                             value = String.Empty;
-                        writer.WriteElementString(_prop.Name, value.ToString());
+                        writer.WriteElementString(prop.Name, value.ToString());
                     }
                     else
                     {
-                        writer.WriteStartElement(_prop.Name);
-                        writer.WriteValue(_prop.GetValue(this, null));
+                        writer.WriteStartElement(prop.Name);
+                        writer.WriteValue(prop.GetValue(this, null));
                         writer.WriteEndElement();
                     }
 
                 }
-                else if (_prop.PropertyType.IsInterface)
+                else if (prop.PropertyType.IsInterface)
                 {
-                    writer.WriteStartElement(_prop.Name);
-                    object value = _prop.GetValue(this, null);
+                    writer.WriteStartElement(prop.Name);
+                    object value = prop.GetValue(this, null);
                     if (value != null)
                     {
                         // The full type name is written so that ReadXml can tell LicsOperation
@@ -241,13 +240,13 @@ namespace PassportMU.Domain
             // the child.
             while (reader.Depth > depth)
             {
-                foreach (PropertyInfo _property in properties)
+                foreach (PropertyInfo property in properties)
                 {
-                    if (_property.Name == reader.Name)
+                    if (property.Name == reader.Name)
                     {
                         object objectValue = reader.ReadElementContentAsObject();
-                        object defaultValue = Convert(objectValue, _property.PropertyType);
-                        obj.GetType().GetProperty(_property.Name).SetValue(obj, defaultValue, null);
+                        object convertedValue = Convert(objectValue, property.PropertyType);
+                        obj.GetType().GetProperty(property.Name).SetValue(obj, convertedValue, null);
                     }
                 }
                 reader.Read();
@@ -271,7 +270,7 @@ namespace PassportMU.Domain
         public object ReadInt(PropertyInfo prop, XmlReader reader)
         {
             object value = null;
-            if (prop.PropertyType.Name.Equals(Type.GetType("System.Nullable`1").Name))
+            if (prop.PropertyType.Name.Equals(typeof(Nullable<>).Name))
             {
                 value = reader.ReadElementContentAsObject();
                 if ((string)value == string.Empty)
