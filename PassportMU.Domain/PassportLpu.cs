@@ -608,7 +608,7 @@ namespace PassportMU.Domain
         /// <summary>
         /// Список зданий учреждения
         /// </summary>
-        public List<Domain.BuildingInfrastructure> BuildingInfra { get; set; }
+        public List<BuildingInfrastructure> BuildingInfra { get; set; }
 
         /// <summary>
         /// Список всех зонированных территорий учреждения
@@ -674,34 +674,34 @@ namespace PassportMU.Domain
                                  DistanceHelicopt,
                                  SnameNearRoad};
 
-            bool isNullable = true;
+            bool allEmpty = true;
             // Conversion happens only if at least one legacy field holds text, so records with all
             // fields empty get no empty infrastructure entry.
             foreach (string variable in variables)
             {
                 if (!String.IsNullOrEmpty(variable))
                 {
-                    isNullable = false;
+                    allEmpty = false;
                     break;
                 }
             }
 
-            if (!isNullable)
+            if (!allEmpty)
             {
-                BuildingInfrastructure bildInfo = new BuildingInfrastructure();
-                bildInfo.SnameNearJdStat = SnameNearJdStat;
-                bildInfo.DistanceJdStat = DistanceJdStat;
-                bildInfo.SnameNearAirport = SnameNearAirport;
-                bildInfo.DistanceAirport = DistanceAirport;
-                bildInfo.SnameNearAutov = SnameNearAutov;
-                bildInfo.DistanceAutov = DistanceAutov;
-                bildInfo.SnameHelicopt = SnameHelicopt;
-                bildInfo.DistanceHelicopt = DistanceHelicopt;
-                bildInfo.SnameNearRoad = SnameNearRoad;
+                BuildingInfrastructure buildingInfo = new BuildingInfrastructure();
+                buildingInfo.SnameNearJdStat = SnameNearJdStat;
+                buildingInfo.DistanceJdStat = DistanceJdStat;
+                buildingInfo.SnameNearAirport = SnameNearAirport;
+                buildingInfo.DistanceAirport = DistanceAirport;
+                buildingInfo.SnameNearAutov = SnameNearAutov;
+                buildingInfo.DistanceAutov = DistanceAutov;
+                buildingInfo.SnameHelicopt = SnameHelicopt;
+                buildingInfo.DistanceHelicopt = DistanceHelicopt;
+                buildingInfo.SnameNearRoad = SnameNearRoad;
 
                 // Appended rather than replacing existing entries. Clearing the source fields
                 // below makes a repeat call add nothing.
-                BuildingInfra.Add(bildInfo);
+                BuildingInfra.Add(buildingInfo);
 
                 SnameNearJdStat = null;
                 DistanceJdStat = null;
