@@ -89,17 +89,17 @@ namespace KLADR
             var bf = new BinaryFormatter();
             bf.Binder = new KLADRTreeBinder();
             
-            using (Stream memStream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
+            using (Stream fileStream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 // The tree file is a GZip-compressed BinaryFormatter stream restricted by
                 // KLADRTreeBinder.
-                memStream.Position = 0;
-                using (var deflateStream = new GZipStream(memStream, CompressionMode.Decompress))
+                fileStream.Position = 0;
+                using (var gzipStream = new GZipStream(fileStream, CompressionMode.Decompress))
                 {
-                    obj = (T)bf.Deserialize(deflateStream);
-                    deflateStream.Close();
+                    obj = (T)bf.Deserialize(gzipStream);
+                    gzipStream.Close();
                 }
-                memStream.Close();
+                fileStream.Close();
             }
 
             return obj;
